@@ -3,6 +3,7 @@
  * is created during static initialization.
  */
 using System.Threading;
+using Welberex.ElroLio;
 
 namespace ValleLor
 {
