@@ -52,6 +52,12 @@ namespace Welberex.ElroLio.Library.DWMHelper
         public const string User32 = "User32";
         public const string UxTheme = "UxTheme";
         /// <summary>
+        /// Virtual-key codes of Alt, Control and Tab, for keybd_event.
+        /// </summary>
+        public const byte VK_CONTROL = 0x11;
+        public const byte VK_MENU = 0x12;
+        public const byte VK_TAB = 0x09;
+        /// <summary>
         /// Notifications the DWM sends when colourization, composition, non-client rendering or
         /// maximized state changes.
         /// </summary>

@@ -130,6 +130,7 @@ namespace Welberex.ElroLio.Library.Utility.Transitions
 
             MemoryStream mstream = new MemoryStream();
             mstream.Write(data, 0, data.Length);
+            mstream.Position = 0;
             
             bimageSource.StreamSource = mstream;
             bimageSource.EndInit();
