@@ -12,6 +12,15 @@ namespace Welberex.ElroLio
 {
     public partial class App : Application
     {
+        //----------------------------------------------------------
+        // SingleInstanceManager creates the application with new App(), so the resources of
+        // App.xaml are loaded here.
+        //----------------------------------------------------------
+        public App()
+        {
+            InitializeComponent();
+        }
+
         protected override void OnStartup(StartupEventArgs e)
         {
             base.OnStartup(e);

@@ -13,6 +13,7 @@ using Welberex.ElroLio.Library.ViewModels;
 using Welberex.ElroLio.Models;
 using Welberex.ElroLio.SystemAccess;
 using Welberex.ElroLio.Views.ClickpadViews71;
+using Localization = Welberex.ElroLio.Library.Localization;
 
 namespace Welberex.ElroLio.ViewModels
 {

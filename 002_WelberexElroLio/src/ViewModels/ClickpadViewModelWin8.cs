@@ -15,6 +15,7 @@ using Welberex.ElroLio.Library.Commands;
 using Welberex.ElroLio.Library.Domain;
 using Welberex.ElroLio.Views.ClickpadViewsWin8;
 using Welberex.ElroLio.Library.ViewModels;
+using Localization = Welberex.ElroLio.Library.Localization;
 
 namespace Welberex.ElroLio.ViewModels
 {

@@ -12,6 +12,7 @@ using Welberex.ElroLio.Models;
 using Welberex.ElroLio.Views.PointstickViews;
 using Welberex.ElroLio.SystemAccess;
 using System.IO;
+using Localization = Welberex.ElroLio.Library.Localization;
 
 namespace Welberex.ElroLio.ViewModels
 {

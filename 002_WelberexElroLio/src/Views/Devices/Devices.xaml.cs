@@ -10,6 +10,7 @@ using System.Windows.Threading;
 using Welberex.ElroLio.Library.ViewModels;
 using Welberex.ElroLio.SystemAccess;
 using Welberex.ElroLio.Devices;
+using Localization = Welberex.ElroLio.Library.Localization;
 
 namespace Welberex.ElroLio.Views.Devices
 {
