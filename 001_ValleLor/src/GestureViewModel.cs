@@ -10,8 +10,8 @@
 using System;
 using System.Linq.Expressions;
 using ValleLor.Library;
-using ValleLor.Models;
-using ValleLor.SystemAccess;
+using Welberex.ElroLio.SystemAccess;
+using TouchpadGestureSettings = Welberex.ElroLio.Models.TouchpadGestureSettings;
 
 namespace ValleLor
 {

@@ -7,7 +7,7 @@
  */
 using ValleLor.Library;
 using ValleLor.Models;
-using ValleLor.SystemAccess;
+using Welberex.ElroLio.SystemAccess;
 using System;
 using System.ComponentModel;
 using System.Linq.Expressions;

@@ -14,8 +14,10 @@ using System;
 using System.Runtime.InteropServices;
 using ValleLor.Models;
 using System.Security.AccessControl;
+using TouchpadButton = Welberex.ElroLio.Models.TouchpadButton;
+using TouchpadGestureSettings = Welberex.ElroLio.Models.TouchpadGestureSettings;
 
-namespace ValleLor.SystemAccess
+namespace Welberex.ElroLio.SystemAccess
 {
     /// <summary>
     /// Holds the configuration of the pointing devices.
@@ -180,7 +182,7 @@ namespace ValleLor.SystemAccess
                 // The snapshot objects are created before any device access, so the Save methods
                 // always have a non-null object to compare against, even when the touchpad could
                 // not be reached.
-                CurrentTouchpadButton = new TouchpadButtonSettings();
+                CurrentTouchpadButton = new TouchpadButton();
                 CurrentTouchpadGestureSettings = new TouchpadGestureSettings();
                 CurrentTouchpadSmartDetection = new TouchpadSmartDetectionSettings();
                 CurrentTouchpadMouseDetection = new TouchpadMouseDetectionSettings();
@@ -267,13 +269,13 @@ namespace ValleLor.SystemAccess
         /// Button snapshot, filled by GetTouchpadButtonSettings. It is updated field by field by
         /// the button and left-handed saves only after each write succeeds.
         /// </summary>
-        public TouchpadButtonSettings CurrentTouchpadButton { get; set; }
+        public TouchpadButton CurrentTouchpadButton { get; set; }
         #endregion X - TouchpadButtonSettings
 
         #region X - TouchpadSmartDetectionSettings
         /// <summary>
         /// Holds the palm-detection on/off state that the smart-detection save compares against.
-        /// Both the current-value and default-value readers overwrite it.
+        /// The current-value reader and successful saves update it.
         /// </summary>
         public TouchpadSmartDetectionSettings CurrentTouchpadSmartDetection { get; set; }
         #endregion X - TouchpadSmartDetectionSettings
@@ -348,7 +350,7 @@ namespace ValleLor.SystemAccess
                 try
                 {
                     // Find available USB devices
-                    m_synAPI.FindDevice((int)SYNCTRLLib.SynConnectionType.SE_ConnectionUSB, (int)SYNCTRLLib.SynDeviceType.SE_DeviceTouchpad, ref iDevice);
+                    m_synAPI.FindDevice((int)SYNCTRLLib.SynConnectionType.SE_ConnectionUSB, (int)SYNCTRLLib.SynDeviceType.SE_DeviceTouchPad, ref iDevice);
                 }
                 catch (Exception ex)
                 {
@@ -359,7 +361,7 @@ namespace ValleLor.SystemAccess
                     // Whether the first lookup threw or left the handle at -1, the same lookup
                     // runs once more. An exception from this second call reaches the outer catch.
                     if (iDevice == -1)
-                        m_synAPI.FindDevice((int)SYNCTRLLib.SynConnectionType.SE_ConnectionUSB, (int)SYNCTRLLib.SynDeviceType.SE_DeviceTouchpad, ref iDevice);
+                        m_synAPI.FindDevice((int)SYNCTRLLib.SynConnectionType.SE_ConnectionUSB, (int)SYNCTRLLib.SynDeviceType.SE_DeviceTouchPad, ref iDevice);
                 }
 
                 // Device setup and capability checks run only with a real handle. Otherwise
@@ -954,7 +956,7 @@ namespace ValleLor.SystemAccess
         /// m_iPalmDetectConfig integer from the caller is written, so the caller must already have
         /// updated the config bits to match the boolean.
         /// </summary>
-        internal void SaveTouchpadSettings(TouchpadSmartDetectionSettings touchpadSmartDetectionSettings, bool bIsPersist)
+        internal void SaveTouchpadSettings(TouchpadSmartDetectionSettings touchpadSmartDetectionSettings, bool bIsPersist = true)
         {
             SelectDevice(m_iTouchpad);
             if (touchpadSmartDetectionSettings.m_bSmartDetectionOn != CurrentTouchpadSmartDetection.m_bSmartDetectionOn)
@@ -1013,12 +1015,8 @@ namespace ValleLor.SystemAccess
             currentTouchpadSmartDetection.m_iPalmDetectConfig = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_PalmDetectConfig);
             currentTouchpadSmartDetection.m_bSmartDetectionOn = Conversion.GetFlagValue(currentTouchpadSmartDetection.m_iPalmDetectConfig, (int)PalmDetect.PALMDETECT_ENABLE);
 
-            //Save current state
-            CurrentTouchpadSmartDetection.m_bSmartDetectionOn = currentTouchpadSmartDetection.m_bSmartDetectionOn;
-
-            // The snapshot was overwritten with the default on/off state just above. A save after
-            // restoring defaults therefore writes only when the user's choice differs from the
-            // default.
+            // The snapshot is not updated, like the other default readers: a save of these
+            // defaults writes them when they differ from the last values read from the device.
             return currentTouchpadSmartDetection;
         }
         #endregion X - TouchpadSmartDetectionSettings
@@ -1076,11 +1074,11 @@ namespace ValleLor.SystemAccess
         /// Gets the touchpad button settings.
         /// </summary>
         /// <returns>The current Touchpad Button settings.</returns>
-        internal TouchpadButtonSettings GetTouchpadButtonSettings()
+        internal TouchpadButton GetTouchpadButtonSettings()
         {
             SelectDevice(m_iTouchpad);
 
-            TouchpadButtonSettings currentTouchpadButton = new TouchpadButtonSettings();
+            TouchpadButton currentTouchpadButton = new TouchpadButton();
 
             // Each property is read after SelectDevice above. A failed read returns -1, which is
             // passed to Conversion.ToBool unchanged.
@@ -1136,7 +1134,7 @@ namespace ValleLor.SystemAccess
         /// 
         /// </summary>
         /// <param name="touchpadButton"></param>
-        private void SetCurrentTouchpadButton(TouchpadButtonSettings touchpadButton)
+        private void SetCurrentTouchpadButton(TouchpadButton touchpadButton)
         {
             // Copies field by field into the existing snapshot object. The caller's object is
             // never shared with the snapshot, so edits to it do not change what a save compares
@@ -1157,13 +1155,13 @@ namespace ValleLor.SystemAccess
         /// Gets the default touchpad button settings.
         /// </summary>
         /// <returns>The current Touchpad Button settings.</returns>
-        internal TouchpadButtonSettings GetDefaultTouchpadButtonSettings()
+        internal TouchpadButton GetDefaultTouchpadButtonSettings()
         {
             // Built entirely from driver defaults, except the run-app paths, which still come from
             // the current-user registry.
             SelectDevice(m_iTouchpad);
 
-            TouchpadButtonSettings touchpadButton = new TouchpadButtonSettings();
+            TouchpadButton touchpadButton = new TouchpadButton();
 
             touchpadButton.bButtonsEnabled = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ButtonsEnabled));
             touchpadButton.bThreeButtonTouchpad = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ThreeButtonTouchPad));
@@ -1193,7 +1191,7 @@ namespace ValleLor.SystemAccess
         /// </summary>
         /// <param name="touchpadButtonSettings"></param>
         /// <param name="bIsPersist"></param>
-        internal void SaveTouchpadSettings(TouchpadButtonSettings touchpadButtonSettings, bool bIsPersist)
+        internal void SaveTouchpadSettings(TouchpadButton touchpadButtonSettings, bool bIsPersist = true)
         {
             // Only two fields are sent here: buttons enabled and double-click speed. The
             // assignments, paths and handedness in the object are not written by this overload.
@@ -1255,7 +1253,7 @@ namespace ValleLor.SystemAccess
         /// 
         /// </summary>
         /// <param name="touchpadButtonSettings"></param>
-        internal void SaveTouchpadLeftHandedSettings(TouchpadButtonSettings touchpadButtonSettings)
+        internal void SaveTouchpadLeftHandedSettings(TouchpadButton touchpadButtonSettings)
         {
             // Only the handedness field is used. It is acted on only when it differs from the
             // snapshot.
@@ -1626,7 +1624,7 @@ namespace ValleLor.SystemAccess
         /// </summary>
         /// <param name="touchpadGestureSettings"></param>
         /// <param name="bIsPersist"></param>
-        internal void SaveTouchpadSettings(TouchpadGestureSettings touchpadGestureSettings, bool bIsPersist)
+        internal void SaveTouchpadSettings(TouchpadGestureSettings touchpadGestureSettings, bool bIsPersist = true)
         {
             // Each block below compares one field with the snapshot and writes only on a
             // difference. The snapshot field changes only after a successful write. Most blocks
@@ -1990,7 +1988,7 @@ namespace ValleLor.SystemAccess
 
         #region Touchpad1 - TouchpadMouseDetectionSettings
 
-        internal void SaveTouchpadSettings(TouchpadMouseDetectionSettings touchpadSettings, bool bIsPersist)
+        internal void SaveTouchpadSettings(TouchpadMouseDetectionSettings touchpadSettings, bool bIsPersist = true)
         {
             // Writes the flag every time, without a snapshot comparison. The called method
             // persists on its own, so with bIsPersist true PersistState runs twice.
@@ -2010,7 +2008,7 @@ namespace ValleLor.SystemAccess
         /// </summary>
         /// <param name="touchpadMetroUIGestureSettings"></param>
         /// <param name="bIsPersist"></param>
-        internal void SaveTouchpadSettings(TouchpadMetroUIGestureSettings touchpadMetroUIGestureSettings, bool bIsPersist)
+        internal void SaveTouchpadSettings(TouchpadMetroUIGestureSettings touchpadMetroUIGestureSettings, bool bIsPersist = true)
         {
             // All four blocks edit and write the caller's single iMultiFingerGesture word, which
             // should come from GetTouchpadMetroUIGestureSettings. Each write includes the edits of

@@ -22,5 +22,6 @@ namespace Welberex.ElroLio.Models
         public bool bDisabledByTouchpad { get; set; }
         public int iMultiFingerTapFlags { get; set; }
         public bool bDisableNavigationInButtonZoneOn { get; set; }
+        public bool bRightHanded { get; set; }
     }
 }

@@ -6,6 +6,10 @@ namespace Welberex.ElroLio.Models
     {
         public bool bInertialPanScrollEnabled;
         public bool bGesturesEnabled { get; set; }
+        public bool b1FSelectEnabled { get; set; }
+        public bool b1FActivateEnabled { get; set; }
+        public bool b1FDragEnabled { get; set; }
+        public int iGestures { get; set; }
         public bool bPanScrollEnabled { get; set; }
         public bool bPinchZoomEnabled { get; set; }
         public bool bRotateEnabled { get; set; }

@@ -120,4 +120,48 @@ namespace SYNCOMLib {
         
         public __MIDL_IWinTypes_0007 u;
     }
+    
+    /// <summary>
+    /// ISynPacket
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("90168AC7-89D9-4EE9-AE75-5D1B89C128E1")]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+    public interface ISynPacket {
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void Copy([System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] SynPacket pFrom);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void GetProperty(int lSpecifier, ref int pValue);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void GetStringProperty(int lSpecifier, ref byte pBuffer, ref int ulBufLen);
+        
+        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+        void SetProperty(int lSpecifier, int lValue);
+    }
+    
+    /// <summary>
+    /// SynPacket
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("90168AC7-89D9-4EE9-AE75-5D1B89C128E1")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(SynPacketClass))]
+    public interface SynPacket : ISynPacket {
+    }
+    
+    /// <summary>
+    /// __MIDL_IWinTypes_0007
+    /// </summary>
+    [System.Runtime.InteropServices.StructLayoutAttribute(System.Runtime.InteropServices.LayoutKind.Explicit, Pack=8)]
+    public struct __MIDL_IWinTypes_0007 {
+        
+        [System.Runtime.InteropServices.FieldOffsetAttribute(0)]
+        public int hInproc;
+        
+        [System.Runtime.InteropServices.FieldOffsetAttribute(0)]
+        [System.Runtime.InteropServices.ComConversionLossAttribute()]
+        public System.IntPtr hRemote;
+    }
 }

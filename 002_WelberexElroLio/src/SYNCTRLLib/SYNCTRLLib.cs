@@ -305,6 +305,15 @@ namespace SYNCTRLLib {
     /// <summary>
     /// SynAPICtrl
     /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("5C66C161-9F39-42E2-A0E8-B0787560F058")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(global::SYNCTRLLib.SynAPICtrlClass))]
+    public interface SynAPICtrl : ISynAPICtrl {
+    }
+    
+    /// <summary>
+    /// SynAPICtrl
+    /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("F418EBA0-6A10-4482-AC2B-2D10C807073A")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("SYNCTRLLib._ISynAPICtrlEvents\0")]
@@ -427,6 +436,15 @@ namespace SYNCTRLLib {
     /// <summary>
     /// SynDeviceCtrl
     /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("8317C718-98AB-484A-A12F-EDEB48C8B39F")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(global::SYNCTRLLib.SynDeviceCtrlClass))]
+    public interface SynDeviceCtrl : ISynDeviceCtrl {
+    }
+    
+    /// <summary>
+    /// SynDeviceCtrl
+    /// </summary>
     [System.Runtime.InteropServices.GuidAttribute("2060435E-AB52-49E1-A2EA-5D31645887CF")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("SYNCTRLLib._ISynDeviceCtrlEvents\0")]
@@ -539,5 +557,14 @@ namespace SYNCTRLLib {
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(13)]
         void Deactivate();
+    }
+    
+    /// <summary>
+    /// SynDisplayCtrl
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("338CF912-683E-438E-9641-76AAD2D62E22")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(global::SYNCTRLLib.SynDisplayCtrlClass))]
+    public interface SynDisplayCtrl : ISynDisplayCtrl {
     }
 }
