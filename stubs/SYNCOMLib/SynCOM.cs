@@ -8,6 +8,7 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using SYNCTRLLib;
+using Welberex.ElroLio.Models;
 using Welberex.ElroLio.SystemAccess;
 
 namespace SYNCOMLib
@@ -177,10 +178,40 @@ namespace SYNCOMLib
                 { DeviceProperty.DP_ClickpadOmni_3FingerCoastEnable, 1 },
                 { DeviceProperty.DP_ClickpadOmni_4FingerCoastUMutual, 1 },
                 { DeviceProperty.DP_ClickpadOmni_4FingerCoastDMutual, 1 },
+                { DeviceProperty.DP_4FingerSwipeLRSupported, 1 },
+                { DeviceProperty.DP_2FScrollReverse, 0 },
+                { DeviceProperty.DP_MultiFingerTapFlags, (int)(DPMultiFingerTapFlags.FLAG_3FINGER_TAP | DPMultiFingerTapFlags.FLAG_4FINGER_TAP) },
+                { DeviceProperty.DP_2FingerClickAction, (int)ClickActionType.ShortcutMenu },
+                { DeviceProperty.DP_DisableNavigationInButtonZone, 0 },
+                { DeviceProperty.DP_DeviceStatus, 1 },
+                // Speeds and thresholds with their ranges: pointer speed 0-100, touch pressure
+                // (touch threshold) 10-100, palm guard level 0-10, tapping time 50-500 ms.
+                { DeviceProperty.DP_PointerSpeed, 50 },
+                { DeviceProperty.DP_TouchThreshold, 40 },
+                { DeviceProperty.DP_PalmThreshold, 5 },
+                { DeviceProperty.DP_TappingSpeed, 180 },
+                { DeviceProperty.DP_ZigzagGesture, 0 },
+                // Scroll zones: the vertical zone along the right edge, the horizontal one along
+                // the bottom edge and the zoom slider along the left edge; scroll speed 10-70.
+                { DeviceProperty.DP_VerticalScrollingFlags, (int)(DPVerticalScrollingFlags.BIT_VSCROLLING_ENABLE | DPVerticalScrollingFlags.BIT_ENABLE_NON_DIRECTIONAL_COASTING) },
+                { DeviceProperty.DP_SliderZoneConfigFlagsEx, (int)(DPSliderZoneConfigFlagsEx.SLIDER_COASTING | DPSliderZoneConfigFlagsEx.SLIDER_ZOOM) },
+                { DeviceProperty.DP_ChiralScrolling, 0 },
+                { DeviceProperty.DP_VerticalScrollSpeed, 40 },
+                { DeviceProperty.DP_VerticalScrollRegionWidth, 600 },
+                { DeviceProperty.DP_HorizontalScrollRegionHeight, 450 },
+                { DeviceProperty.DP_LeftSliderRegionWidth, 600 },
+                { DeviceProperty.DP_LeftSliderConfig, 1 },
             }),
             new SimulatedDevice(2, SynConnectionType.SE_ConnectionPS2, SynDeviceType.SE_DeviceIBMCompatibleStick, new Dictionary<DeviceProperty, int>
             {
+                // Pointer speed 0-100, tapping time 50-500 ms.
+                { DeviceProperty.DP_DeviceStatus, 1 },
+                { DeviceProperty.DP_PointstickSpeed, 50 },
+                { DeviceProperty.DP_1FGestures, (int)DP1FGestures.FLAG_DEFAULT_TAP },
+                { DeviceProperty.DP_TappingSpeed, 180 },
                 { DeviceProperty.DP_ButtonsEnabled, 1 },
+                { DeviceProperty.DP_ThreeButtonTouchPad, 1 },
+                { DeviceProperty.DP_DoubleClickSpeed, 500 },
                 { DeviceProperty.DP_LeftButton, 1 },
                 { DeviceProperty.DP_RightButton, 2 },
                 { DeviceProperty.DP_MiddleButton, 4 },
@@ -200,6 +231,7 @@ namespace SYNCOMLib
             Handle = iHandle;
             ConnectionType = (int)connectionType;
             DeviceType = (int)deviceType;
+            Defaults[(int)DeviceProperty.DP_ConnectionType] = ConnectionType;
             foreach (KeyValuePair<DeviceProperty, int> entry in defaults)
             {
                 Defaults[(int)entry.Key] = entry.Value;

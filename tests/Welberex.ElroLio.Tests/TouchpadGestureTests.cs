@@ -129,7 +129,7 @@ namespace Welberex.ElroLio.Tests
             TouchpadMetroUIGestureSettings defaults = Config.GetDefaultTouchpadMetroUIGestureSettings();
             Assert.True(defaults.bTopEdgeSwipeOn && defaults.bBottomEdgeSwipeOn && defaults.bLeftEdgeSwipeOn);
             Config.SaveTouchpadSettings(defaults);
-            Assert.Equal(Get(DeviceProperty.DP_MultiFingerGestures), (1 << 9) | (1 << 13) | (1 << 14) | (1 << 15) | (1 << 16));
+            Assert.Equal((1 << 9) | (1 << 13) | (1 << 14) | (1 << 15) | (1 << 16), Get(DeviceProperty.DP_MultiFingerGestures));
         }
     }
 }

@@ -14,6 +14,7 @@ using System;
 using System.Runtime.InteropServices;
 using ValleLor.Models;
 using System.Security.AccessControl;
+using Welberex.ElroLio.Models;
 using TouchpadButton = Welberex.ElroLio.Models.TouchpadButton;
 using TouchpadGestureSettings = Welberex.ElroLio.Models.TouchpadGestureSettings;
 
@@ -146,6 +147,10 @@ namespace Welberex.ElroLio.SystemAccess
         /// </summary>
         private int m_iTouchpad = -1;  // Indicates the touchpad the current running system has detected
         /// <summary>
+        /// Handle of the pointstick, found in the constructor; -1 when the machine has none.
+        /// </summary>
+        private int m_iPointstick = -1;
+        /// <summary>
         /// Device key names that form the last segment of the four registry paths. The touchpad key
         /// is replaced by the driver's short name. If a step throws before that assignment, it
         /// keeps "TouchpadPS2".
@@ -187,6 +192,10 @@ namespace Welberex.ElroLio.SystemAccess
                 CurrentTouchpadSmartDetection = new TouchpadSmartDetectionSettings();
                 CurrentTouchpadMouseDetection = new TouchpadMouseDetectionSettings();
                 CurrentTouchpadMetroUIGestureSettings = new TouchpadMetroUIGestureSettings();
+                CurrentTouchpadSensitivity = new TouchpadSensitivity();
+                CurrentTouchpadScrollAndZoom = new TouchpadScrollAndZoom();
+                CurrentPointstickSensitivity = new PointstickSensitivity();
+                CurrentPointstickButton = new PointstickButton();
                 // Default to PS/2 Touchpad
                 m_sTouchpadKey = "TouchpadPS2";
                 m_sPointstickKey = "StickPS2";
@@ -199,6 +208,12 @@ namespace Welberex.ElroLio.SystemAccess
                 // Catches its own errors, so construction goes on to read the short name even when
                 // no touchpad was found and m_iTouchpad is still -1.
                 CreateTouchpadDevice();
+
+                // Either stick type makes a pointstick.
+                if (!FindPointstick(SYNCTRLLib.SynConnectionType.SE_ConnectionAny, SYNCTRLLib.SynDeviceType.SE_DeviceIBMCompatibleStick, ref m_iPointstick))
+                {
+                    FindPointstick(SYNCTRLLib.SynConnectionType.SE_ConnectionAny, SYNCTRLLib.SynDeviceType.SE_DeviceStyk, ref m_iPointstick);
+                }
 
                 // A separate SYNCTRL API instance used only to read the device's short name. It is
                 // initialized before the control object below selects the touchpad handle found by
@@ -295,6 +310,24 @@ namespace Welberex.ElroLio.SystemAccess
         /// </summary>
         public TouchpadMetroUIGestureSettings CurrentTouchpadMetroUIGestureSettings { get; set; }
         #endregion X - TouchpadMetroUIGestureSettings
+
+        #region X - TouchpadSensitivity
+        /// <summary>
+        /// Sensitivity snapshot, filled by GetTouchpadSensitivitySettings and followed by each
+        /// successful write of the sensitivity save. The Devices page also sets the touchpad
+        /// state in it when the device is turned on or off elsewhere.
+        /// </summary>
+        public TouchpadSensitivity CurrentTouchpadSensitivity { get; set; }
+        #endregion X - TouchpadSensitivity
+
+        #region X - TouchpadScrollAndZoom
+        public TouchpadScrollAndZoom CurrentTouchpadScrollAndZoom { get; set; }
+        #endregion X - TouchpadScrollAndZoom
+
+        #region X - Pointstick
+        public PointstickSensitivity CurrentPointstickSensitivity { get; set; }
+        public PointstickButton CurrentPointstickButton { get; set; }
+        #endregion X - Pointstick
 
         #region General
 
@@ -886,7 +919,7 @@ namespace Welberex.ElroLio.SystemAccess
         /// <param name="skey"></param>
         /// <param name="svalue"></param>
         /// <returns></returns>
-        private static bool SetValueToRegistry(string name, string skey, string svalue)
+        private static bool SetValueToRegistry(string name, string skey, object svalue)
         {
             // Starts true and becomes false only when an exception is caught. A null key after the
             // create step also counts as success.
@@ -1099,6 +1132,11 @@ namespace Welberex.ElroLio.SystemAccess
             // The left/right-handed state is read from the reverse scrolling/panning property,
             // which SaveTouchpadLeftHandedSettings writes after swapping the buttons.
             currentTouchpadButton.bRightHanded = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_ReverseScrollingPanningEnable));
+            // Two-finger click is on while the two-finger press opens the shortcut menu.
+            currentTouchpadButton.iTwoFingerClickActionAssignment = GetProperty(m_synDevice, (int)DeviceProperty.DP_2FingerClickAction);
+            currentTouchpadButton.bTwoFingerClickShortcut = currentTouchpadButton.iTwoFingerClickActionAssignment == (int)ClickActionType.ShortcutMenu;
+            currentTouchpadButton.iMultiFingerTapFlags = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
+            currentTouchpadButton.bDisableNavigationInButtonZoneOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DisableNavigationInButtonZone));
 
             // Force doubleclick speed to read from OS because Taskbar Utilityc changes it.
             // In Taskbar Utility English-US locale, doubleclick speed = 1100 - m_dDoubleClickSpeed
@@ -1149,6 +1187,10 @@ namespace Welberex.ElroLio.SystemAccess
             CurrentTouchpadButton.sMiddleButtonExePath = touchpadButton.sMiddleButtonExePath;
             CurrentTouchpadButton.sRightButtonExePath = touchpadButton.sRightButtonExePath;
             CurrentTouchpadButton.bRightHanded = touchpadButton.bRightHanded;
+            CurrentTouchpadButton.iTwoFingerClickActionAssignment = touchpadButton.iTwoFingerClickActionAssignment;
+            CurrentTouchpadButton.bTwoFingerClickShortcut = touchpadButton.bTwoFingerClickShortcut;
+            CurrentTouchpadButton.iMultiFingerTapFlags = touchpadButton.iMultiFingerTapFlags;
+            CurrentTouchpadButton.bDisableNavigationInButtonZoneOn = touchpadButton.bDisableNavigationInButtonZoneOn;
         }
 
         /// <summary>
@@ -1177,6 +1219,10 @@ namespace Welberex.ElroLio.SystemAccess
             touchpadButton.iMiddleButtonAssignment = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_MiddleButton);
             touchpadButton.sMiddleButtonExePath = GetValueFromRegistry(m_sRegistryTouchpadPluginConfig, REGID_MIDDLEBUTTON_RUNAPP);
             touchpadButton.bRightHanded = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ReverseScrollingPanningEnable));
+            touchpadButton.iTwoFingerClickActionAssignment = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_2FingerClickAction);
+            touchpadButton.bTwoFingerClickShortcut = touchpadButton.iTwoFingerClickActionAssignment == (int)ClickActionType.ShortcutMenu;
+            touchpadButton.iMultiFingerTapFlags = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
+            touchpadButton.bDisableNavigationInButtonZoneOn = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_DisableNavigationInButtonZone));
 
             // In Taskbar Utility English-US locale, doubleclick speed = 1100 - m_dDoubleClickSpeed
             touchpadButton.dDoubleClickSpeed = 1100 - touchpadButton.dDoubleClickSpeed;
@@ -1193,8 +1239,8 @@ namespace Welberex.ElroLio.SystemAccess
         /// <param name="bIsPersist"></param>
         internal void SaveTouchpadSettings(TouchpadButton touchpadButtonSettings, bool bIsPersist = true)
         {
-            // Only two fields are sent here: buttons enabled and double-click speed. The
-            // assignments, paths and handedness in the object are not written by this overload.
+            // Every field the button pages edit is sent here; handedness is written by
+            // SaveTouchpadLeftHandedSettings.
             SelectDevice(m_iTouchpad);
 
             if (touchpadButtonSettings.bButtonsEnabled != CurrentTouchpadButton.bButtonsEnabled)
@@ -1213,28 +1259,84 @@ namespace Welberex.ElroLio.SystemAccess
             // meaningful.
             if (touchpadButtonSettings.dDoubleClickSpeed != CurrentTouchpadButton.dDoubleClickSpeed)
             {
-                // In Taskbar Utility English-US locale, doubleclick speed = 1100 - m_dDoubleClickSpeed
-                int iValue = 1100 - (int)touchpadButtonSettings.dDoubleClickSpeed;
-
-                try
-                {
-                    // Sets the system double-click time first. Slider 600 becomes 500 ms, passed
-                    // in uParam. An exception here is logged, and the device property below is
-                    // still written.
-                    SystemParametersInfo(SPI_SETDOUBLECLICKTIME, iValue, String.Empty, 1);
-                }
-                catch (Exception ex)
-                {
-                    Logger.Write(string.Format("{0} - {1}", "SetDoubleClickTime", ex.Message));
-                }
-
-                // Driver behaviour changed in SCR2193581 so reverting to setting
-                // property directly again.  PersistState still required when
-                // committing change.
-                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_DoubleClickSpeed, iValue);
+                bool bResult = SetDoubleClickSpeed(touchpadButtonSettings.dDoubleClickSpeed);
                 if (bResult)
                 {
                     CurrentTouchpadButton.dDoubleClickSpeed = touchpadButtonSettings.dDoubleClickSpeed;
+                }
+            }
+
+            if (touchpadButtonSettings.iLeftButtonAssignment != CurrentTouchpadButton.iLeftButtonAssignment
+                || touchpadButtonSettings.sLeftButtonExePath != CurrentTouchpadButton.sLeftButtonExePath)
+            {
+                if (SaveButtonAssignment((int)DeviceProperty.DP_LeftButton, touchpadButtonSettings.iLeftButtonAssignment, m_sRegistryTouchpadPluginConfig, REGID_LEFTBUTTON_RUNAPP, touchpadButtonSettings.sLeftButtonExePath))
+                {
+                    CurrentTouchpadButton.iLeftButtonAssignment = touchpadButtonSettings.iLeftButtonAssignment;
+                    CurrentTouchpadButton.sLeftButtonExePath = touchpadButtonSettings.sLeftButtonExePath;
+                }
+            }
+
+            // The right button follows the same omni-mode choice as the reader.
+            if (touchpadButtonSettings.iRightButtonAssignment != CurrentTouchpadButton.iRightButtonAssignment
+                || touchpadButtonSettings.sRightButtonExePath != CurrentTouchpadButton.sRightButtonExePath)
+            {
+                bool bResult = IsClickpadOmniMode()
+                    ? SaveButtonAssignment((int)DeviceProperty.DP_RightButtonEx, touchpadButtonSettings.iRightButtonAssignment, m_sRegistryTouchpadPluginConfig, REGID_EX4BUTTON_RUNAPP, touchpadButtonSettings.sRightButtonExePath)
+                    : SaveButtonAssignment((int)DeviceProperty.DP_RightButton, touchpadButtonSettings.iRightButtonAssignment, m_sRegistryTouchpadPluginConfig, REGID_RIGHTBUTTON_RUNAPP, touchpadButtonSettings.sRightButtonExePath);
+                if (bResult)
+                {
+                    CurrentTouchpadButton.iRightButtonAssignment = touchpadButtonSettings.iRightButtonAssignment;
+                    CurrentTouchpadButton.sRightButtonExePath = touchpadButtonSettings.sRightButtonExePath;
+                }
+            }
+
+            if (touchpadButtonSettings.iMiddleButtonAssignment != CurrentTouchpadButton.iMiddleButtonAssignment
+                || touchpadButtonSettings.sMiddleButtonExePath != CurrentTouchpadButton.sMiddleButtonExePath)
+            {
+                if (SaveButtonAssignment((int)DeviceProperty.DP_MiddleButton, touchpadButtonSettings.iMiddleButtonAssignment, m_sRegistryTouchpadPluginConfig, REGID_MIDDLEBUTTON_RUNAPP, touchpadButtonSettings.sMiddleButtonExePath))
+                {
+                    CurrentTouchpadButton.iMiddleButtonAssignment = touchpadButtonSettings.iMiddleButtonAssignment;
+                    CurrentTouchpadButton.sMiddleButtonExePath = touchpadButtonSettings.sMiddleButtonExePath;
+                }
+            }
+
+            if (touchpadButtonSettings.bThreeButtonTouchpad != CurrentTouchpadButton.bThreeButtonTouchpad)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_ThreeButtonTouchPad, Conversion.ToInt(touchpadButtonSettings.bThreeButtonTouchpad));
+                if (bResult)
+                {
+                    CurrentTouchpadButton.bThreeButtonTouchpad = touchpadButtonSettings.bThreeButtonTouchpad;
+                }
+            }
+
+            // Two-finger click on makes the two-finger press open the shortcut menu; off makes it
+            // do nothing.
+            if (touchpadButtonSettings.bTwoFingerClickShortcut != CurrentTouchpadButton.bTwoFingerClickShortcut)
+            {
+                touchpadButtonSettings.iTwoFingerClickActionAssignment = touchpadButtonSettings.bTwoFingerClickShortcut ? (int)ClickActionType.ShortcutMenu : (int)ClickActionType.DoNothing;
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_2FingerClickAction, touchpadButtonSettings.iTwoFingerClickActionAssignment);
+                if (bResult)
+                {
+                    CurrentTouchpadButton.bTwoFingerClickShortcut = touchpadButtonSettings.bTwoFingerClickShortcut;
+                    CurrentTouchpadButton.iTwoFingerClickActionAssignment = touchpadButtonSettings.iTwoFingerClickActionAssignment;
+                }
+            }
+
+            if (touchpadButtonSettings.iMultiFingerTapFlags != CurrentTouchpadButton.iMultiFingerTapFlags)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags, touchpadButtonSettings.iMultiFingerTapFlags);
+                if (bResult)
+                {
+                    CurrentTouchpadButton.iMultiFingerTapFlags = touchpadButtonSettings.iMultiFingerTapFlags;
+                }
+            }
+
+            if (touchpadButtonSettings.bDisableNavigationInButtonZoneOn != CurrentTouchpadButton.bDisableNavigationInButtonZoneOn)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_DisableNavigationInButtonZone, Conversion.ToInt(touchpadButtonSettings.bDisableNavigationInButtonZoneOn));
+                if (bResult)
+                {
+                    CurrentTouchpadButton.bDisableNavigationInButtonZoneOn = touchpadButtonSettings.bDisableNavigationInButtonZoneOn;
                 }
             }
 
@@ -1244,6 +1346,47 @@ namespace Welberex.ElroLio.SystemAccess
             {
                 PersistState();
             }
+        }
+
+        /// <summary>
+        /// Sets the system double-click time and the selected device's double-click property from
+        /// a slider value. True when the device property was written.
+        /// </summary>
+        private bool SetDoubleClickSpeed(double dDoubleClickSpeed)
+        {
+            // In Taskbar Utility English-US locale, doubleclick speed = 1100 - m_dDoubleClickSpeed
+            int iValue = 1100 - (int)dDoubleClickSpeed;
+
+            try
+            {
+                // Sets the system double-click time first. Slider 600 becomes 500 ms, passed
+                // in uParam. An exception here is logged, and the device property below is
+                // still written.
+                SystemParametersInfo(SPI_SETDOUBLECLICKTIME, iValue, String.Empty, 1);
+            }
+            catch (Exception ex)
+            {
+                Logger.Write(string.Format("{0} - {1}", "SetDoubleClickTime", ex.Message));
+            }
+
+            // Driver behaviour changed in SCR2193581 so reverting to setting
+            // property directly again.  PersistState still required when
+            // committing change.
+            return SetProperty(m_synDevice, (int)DeviceProperty.DP_DoubleClickSpeed, iValue);
+        }
+
+        /// <summary>
+        /// Writes a button assignment to the selected device and, when the assignment is Run, the
+        /// program to run under the device's plug-in key. True when both writes succeeded.
+        /// </summary>
+        private bool SaveButtonAssignment(int iDeviceProperty, int iAssignment, string sPlugInConfig, string sRunAppName, string sExePath)
+        {
+            bool bResult = SetProperty(m_synDevice, iDeviceProperty, iAssignment);
+            if (bResult && iAssignment == (int)ClickActionType.Run)
+            {
+                bResult = SetValueToRegistry(sPlugInConfig, sRunAppName, sExePath ?? string.Empty);
+            }
+            return bResult;
         }
         #endregion Touchpad1 - TouchpadButtonSettings
 
@@ -1456,6 +1599,11 @@ namespace Welberex.ElroLio.SystemAccess
             // DP_MultiFingerGestures & FLAG_ENABLE_2F_OR_MORE_PRESS (bit 9) - 2-Finger Press On if 1
             currentTouchpadGestureSettings.b2FPopupEnabled = Conversion.GetFlagValue(currentTouchpadGestureSettings.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ENABLE_2F_OR_MORE_PRESS);
 
+            currentTouchpadGestureSettings.b2FScrollReversed = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse));
+            currentTouchpadGestureSettings.iMultiFingerTapFlags = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
+            currentTouchpadGestureSettings.b4FingerSwipeLREnabled = Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_4FingerSwipeLRSupported));
+            SetTapAndEdgeSwipes(currentTouchpadGestureSettings);
+
             //Save current state when opening window
             SetCurrentTouchpadGesture(currentTouchpadGestureSettings);
 
@@ -1503,6 +1651,29 @@ namespace Welberex.ElroLio.SystemAccess
             CurrentTouchpadGestureSettings.b1FActivateEnabled = touchpadGesture.b1FActivateEnabled;
             CurrentTouchpadGestureSettings.iMultiFingerGesture = touchpadGesture.iMultiFingerGesture;
             CurrentTouchpadGestureSettings.b2FPopupEnabled = touchpadGesture.b2FPopupEnabled;
+            CurrentTouchpadGestureSettings.b2FScrollReversed = touchpadGesture.b2FScrollReversed;
+            CurrentTouchpadGestureSettings.iMultiFingerTapFlags = touchpadGesture.iMultiFingerTapFlags;
+            CurrentTouchpadGestureSettings.b3FingerTap = touchpadGesture.b3FingerTap;
+            CurrentTouchpadGestureSettings.b4FingerTap = touchpadGesture.b4FingerTap;
+            CurrentTouchpadGestureSettings.b4FingerSwipeLREnabled = touchpadGesture.b4FingerSwipeLREnabled;
+            CurrentTouchpadGestureSettings.bLeftEdgeSwipeOn = touchpadGesture.bLeftEdgeSwipeOn;
+            CurrentTouchpadGestureSettings.bRightEdgeSwipeOn = touchpadGesture.bRightEdgeSwipeOn;
+            CurrentTouchpadGestureSettings.bTopEdgeSwipeOn = touchpadGesture.bTopEdgeSwipeOn;
+        }
+
+        /// <summary>
+        /// Derives the three- and four-finger taps from the tap flags, and the edge swipes from the
+        /// zone bits of the multi-finger word. The top switch stands for the top and bottom edges
+        /// together, as on the edge-swipe page.
+        /// </summary>
+        private static void SetTapAndEdgeSwipes(TouchpadGestureSettings touchpadGesture)
+        {
+            touchpadGesture.b3FingerTap = Conversion.GetFlagValue(touchpadGesture.iMultiFingerTapFlags, (int)DPMultiFingerTapFlags.FLAG_3FINGER_TAP);
+            touchpadGesture.b4FingerTap = Conversion.GetFlagValue(touchpadGesture.iMultiFingerTapFlags, (int)DPMultiFingerTapFlags.FLAG_4FINGER_TAP);
+            touchpadGesture.bLeftEdgeSwipeOn = Conversion.GetFlagValue(touchpadGesture.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ZONE_LEFTEDGE);
+            touchpadGesture.bRightEdgeSwipeOn = Conversion.GetFlagValue(touchpadGesture.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ZONE_RIGHTEDGE);
+            touchpadGesture.bTopEdgeSwipeOn = Conversion.GetFlagValue(touchpadGesture.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ZONE_TOPEDGE)
+                                              && Conversion.GetFlagValue(touchpadGesture.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ZONE_BOTTOMEDGE);
         }
 
         /// <summary>
@@ -1613,6 +1784,12 @@ namespace Welberex.ElroLio.SystemAccess
 
             // Two-Finger Press Enabled
             touchpadGesture.b2FPopupEnabled = Conversion.GetFlagValue(touchpadGesture.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ENABLE_2F_OR_MORE_PRESS);
+
+            touchpadGesture.b2FScrollReversed = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse));
+            touchpadGesture.iMultiFingerTapFlags = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
+            // A capability of the pad, which has no default of its own.
+            touchpadGesture.b4FingerSwipeLREnabled = Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_4FingerSwipeLRSupported));
+            SetTapAndEdgeSwipes(touchpadGesture);
 
             // The snapshot is not updated. Saving these defaults writes only the fields that
             // differ from the last values read from the device.
@@ -1820,6 +1997,135 @@ namespace Welberex.ElroLio.SystemAccess
                 }
             }
 
+            // Edge swipes edit the same multi-finger word, re-read from the device like the
+            // 2-finger press above so that no other page's edits are lost. The top switch sets or
+            // clears the top and bottom bits together.
+            if (touchpadGestureSettings.bTopEdgeSwipeOn != CurrentTouchpadGestureSettings.bTopEdgeSwipeOn)
+            {
+                touchpadGestureSettings.iMultiFingerGesture = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerGestures);
+                int iTopAndBottom = (int)DPMultiFingerGestureFlags.FLAG_ZONE_TOPEDGE | (int)DPMultiFingerGestureFlags.FLAG_ZONE_BOTTOMEDGE;
+                if (touchpadGestureSettings.bTopEdgeSwipeOn)
+                {
+                    touchpadGestureSettings.iMultiFingerGesture |= iTopAndBottom;   // set bits (bit 13 & bit 16)
+                }
+                else
+                {
+                    touchpadGestureSettings.iMultiFingerGesture &= ~iTopAndBottom;  // clear bits (bit 13 & bit 16)
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerGestures, touchpadGestureSettings.iMultiFingerGesture);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.bTopEdgeSwipeOn = touchpadGestureSettings.bTopEdgeSwipeOn;
+                }
+            }
+
+            if (touchpadGestureSettings.bLeftEdgeSwipeOn != CurrentTouchpadGestureSettings.bLeftEdgeSwipeOn)
+            {
+                touchpadGestureSettings.iMultiFingerGesture = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerGestures);
+                if (touchpadGestureSettings.bLeftEdgeSwipeOn)
+                {
+                    touchpadGestureSettings.iMultiFingerGesture |= (int)DPMultiFingerGestureFlags.FLAG_ZONE_LEFTEDGE;   // set bit (bit 14)
+                }
+                else
+                {
+                    touchpadGestureSettings.iMultiFingerGesture &= ~(int)DPMultiFingerGestureFlags.FLAG_ZONE_LEFTEDGE;  // clear bit (bit 14)
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerGestures, touchpadGestureSettings.iMultiFingerGesture);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.bLeftEdgeSwipeOn = touchpadGestureSettings.bLeftEdgeSwipeOn;
+                }
+            }
+
+            if (touchpadGestureSettings.bRightEdgeSwipeOn != CurrentTouchpadGestureSettings.bRightEdgeSwipeOn)
+            {
+                touchpadGestureSettings.iMultiFingerGesture = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerGestures);
+                if (touchpadGestureSettings.bRightEdgeSwipeOn)
+                {
+                    touchpadGestureSettings.iMultiFingerGesture |= (int)DPMultiFingerGestureFlags.FLAG_ZONE_RIGHTEDGE;   // set bit (bit 15)
+                }
+                else
+                {
+                    touchpadGestureSettings.iMultiFingerGesture &= ~(int)DPMultiFingerGestureFlags.FLAG_ZONE_RIGHTEDGE;  // clear bit (bit 15)
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerGestures, touchpadGestureSettings.iMultiFingerGesture);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.bRightEdgeSwipeOn = touchpadGestureSettings.bRightEdgeSwipeOn;
+                }
+            }
+
+            // 2-Finger Scroll Reversed
+            if (touchpadGestureSettings.b2FScrollReversed != CurrentTouchpadGestureSettings.b2FScrollReversed)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse, Conversion.ToInt(touchpadGestureSettings.b2FScrollReversed));
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.b2FScrollReversed = touchpadGestureSettings.b2FScrollReversed;
+                }
+            }
+
+            // 3-Finger and 4-Finger Tap edit the one tap flag word; the second write carries the
+            // first one's edit.
+            if (touchpadGestureSettings.b3FingerTap != CurrentTouchpadGestureSettings.b3FingerTap)
+            {
+                if (touchpadGestureSettings.b3FingerTap)
+                {
+                    touchpadGestureSettings.iMultiFingerTapFlags |= (int)DPMultiFingerTapFlags.FLAG_3FINGER_TAP;
+                }
+                else
+                {
+                    touchpadGestureSettings.iMultiFingerTapFlags &= ~(int)DPMultiFingerTapFlags.FLAG_3FINGER_TAP;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags, touchpadGestureSettings.iMultiFingerTapFlags);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.b3FingerTap = touchpadGestureSettings.b3FingerTap;
+                }
+            }
+
+            if (touchpadGestureSettings.b4FingerTap != CurrentTouchpadGestureSettings.b4FingerTap)
+            {
+                if (touchpadGestureSettings.b4FingerTap)
+                {
+                    touchpadGestureSettings.iMultiFingerTapFlags |= (int)DPMultiFingerTapFlags.FLAG_4FINGER_TAP;
+                }
+                else
+                {
+                    touchpadGestureSettings.iMultiFingerTapFlags &= ~(int)DPMultiFingerTapFlags.FLAG_4FINGER_TAP;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags, touchpadGestureSettings.iMultiFingerTapFlags);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.b4FingerTap = touchpadGestureSettings.b4FingerTap;
+                }
+            }
+
+            // 3-Finger Press Action goes back where the reader takes it from: the action id under
+            // the touchpad's SynTP key, the program to run under its plug-in key.
+            if (touchpadGestureSettings.iMultiFingerPressAssignment != CurrentTouchpadGestureSettings.iMultiFingerPressAssignment)
+            {
+                bool bResult = SetValueToRegistry(m_sRegistryTouchpadSynTP, REGID_THREEFINGERPRESS_PLUGINACTIONID, touchpadGestureSettings.iMultiFingerPressAssignment);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.iMultiFingerPressAssignment = touchpadGestureSettings.iMultiFingerPressAssignment;
+                }
+            }
+
+            if (touchpadGestureSettings.sMultiFingerPressExePathString != CurrentTouchpadGestureSettings.sMultiFingerPressExePathString)
+            {
+                bool bResult = SetValueToRegistry(m_sRegistryTouchpadPluginConfig, REGID_THREEFINGERPRESS_RUNAPP, touchpadGestureSettings.sMultiFingerPressExePathString ?? string.Empty);
+                if (bResult)
+                {
+                    CurrentTouchpadGestureSettings.sMultiFingerPressExePathString = touchpadGestureSettings.sMultiFingerPressExePathString;
+                }
+            }
+
             // 2-Finger Pinch Enabled
             if (touchpadGestureSettings.bPinchZoomEnabled != CurrentTouchpadGestureSettings.bPinchZoomEnabled)
             {
@@ -2014,9 +2320,10 @@ namespace Welberex.ElroLio.SystemAccess
             // should come from GetTouchpadMetroUIGestureSettings. Each write includes the edits of
             // the blocks before it.
             SelectDevice(m_iTouchpad);
-            // The bottom-edge bit is applied inside this same branch. It therefore reaches the
-            // device only when the top-edge setting differs from the snapshot.
-            if (touchpadMetroUIGestureSettings.bTopEdgeSwipeOn != CurrentTouchpadMetroUIGestureSettings.bTopEdgeSwipeOn)
+            // The bottom-edge bit is applied inside this same branch, which runs when either the
+            // top or the bottom setting differs from the snapshot.
+            if (touchpadMetroUIGestureSettings.bTopEdgeSwipeOn != CurrentTouchpadMetroUIGestureSettings.bTopEdgeSwipeOn
+                || touchpadMetroUIGestureSettings.bBottomEdgeSwipeOn != CurrentTouchpadMetroUIGestureSettings.bBottomEdgeSwipeOn)
             {
                 if (!touchpadMetroUIGestureSettings.bTopEdgeSwipeOn)
                 {
@@ -2123,6 +2430,753 @@ namespace Welberex.ElroLio.SystemAccess
             return currentTouchpadMetroUIGestureSettings;
         }
         #endregion Touchpad1 - TouchpadMetroUIGestureSettings
+
+        #region Touchpad1 - TouchpadSensitivity
+
+        /// <summary>
+        /// Gets the touchpad sensitivity settings: on/off, pointer speed, touch pressure, palm
+        /// guard, tapping and the zigzag gesture.
+        /// </summary>
+        internal TouchpadSensitivity GetTouchpadSensitivitySettings()
+        {
+            SelectDevice(m_iTouchpad);
+
+            TouchpadSensitivity currentTouchpadSensitivity = new TouchpadSensitivity();
+
+            currentTouchpadSensitivity.bTouchpadEnable = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DeviceStatus));
+            currentTouchpadSensitivity.dPointerSpeed = GetProperty(m_synDevice, (int)DeviceProperty.DP_PointerSpeed);
+            currentTouchpadSensitivity.dTouchPressure = GetProperty(m_synDevice, (int)DeviceProperty.DP_TouchThreshold);
+            currentTouchpadSensitivity.dTouchGuard = GetProperty(m_synDevice, (int)DeviceProperty.DP_PalmThreshold);
+            currentTouchpadSensitivity.iPalmDetectConfig = GetProperty(m_synDevice, (int)DeviceProperty.DP_PalmDetectConfig);
+            currentTouchpadSensitivity.iGestures = GetProperty(m_synDevice, (int)DeviceProperty.DP_1FGestures);
+            // The UI shows a shorter tapping time as a faster speed.
+            currentTouchpadSensitivity.dTappingSpeed = CI_TAPPING_SPEED_UI_SHIFT_VALUE - GetProperty(m_synDevice, (int)DeviceProperty.DP_TappingSpeed);
+            currentTouchpadSensitivity.bZigzagGesture = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_ZigzagGesture));
+            SetSensitivitySwitches(currentTouchpadSensitivity);
+
+            SetCurrentTouchpadSensitivity(currentTouchpadSensitivity);
+            return currentTouchpadSensitivity;
+        }
+
+        /// <summary>
+        /// Gets the default touchpad sensitivity settings. The snapshot is not updated.
+        /// </summary>
+        internal TouchpadSensitivity GetDefaultTouchpadSensitivitySettings()
+        {
+            SelectDevice(m_iTouchpad);
+
+            TouchpadSensitivity touchpadSensitivity = new TouchpadSensitivity();
+
+            touchpadSensitivity.bTouchpadEnable = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_DeviceStatus));
+            touchpadSensitivity.dPointerSpeed = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_PointerSpeed);
+            touchpadSensitivity.dTouchPressure = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_TouchThreshold);
+            touchpadSensitivity.dTouchGuard = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_PalmThreshold);
+            touchpadSensitivity.iPalmDetectConfig = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_PalmDetectConfig);
+            touchpadSensitivity.iGestures = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_1FGestures);
+            touchpadSensitivity.dTappingSpeed = CI_TAPPING_SPEED_UI_SHIFT_VALUE - GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_TappingSpeed);
+            touchpadSensitivity.bZigzagGesture = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ZigzagGesture));
+            SetSensitivitySwitches(touchpadSensitivity);
+
+            return touchpadSensitivity;
+        }
+
+        /// <summary>
+        /// Palm guard on/off is the palm-detect bit, tap to click and drag lock are bits of the
+        /// one-finger gesture word.
+        /// </summary>
+        private static void SetSensitivitySwitches(TouchpadSensitivity touchpadSensitivity)
+        {
+            touchpadSensitivity.bTouchGuardTurnOn = Conversion.GetFlagValue(touchpadSensitivity.iPalmDetectConfig, (int)PalmDetect.PALMDETECT_ENABLE);
+            touchpadSensitivity.bTapToClick = Conversion.GetFlagValue(touchpadSensitivity.iGestures, (int)DP1FGestures.FLAG_DEFAULT_TAP);
+            touchpadSensitivity.bDragLock = Conversion.GetFlagValue(touchpadSensitivity.iGestures, (int)DP1FGestures.FLAG_DRAGLOCK);
+        }
+
+        private void SetCurrentTouchpadSensitivity(TouchpadSensitivity touchpadSensitivity)
+        {
+            CurrentTouchpadSensitivity.bTouchpadEnable = touchpadSensitivity.bTouchpadEnable;
+            CurrentTouchpadSensitivity.dPointerSpeed = touchpadSensitivity.dPointerSpeed;
+            CurrentTouchpadSensitivity.dTouchPressure = touchpadSensitivity.dTouchPressure;
+            CurrentTouchpadSensitivity.dTouchGuard = touchpadSensitivity.dTouchGuard;
+            CurrentTouchpadSensitivity.bTouchGuardTurnOn = touchpadSensitivity.bTouchGuardTurnOn;
+            CurrentTouchpadSensitivity.iPalmDetectConfig = touchpadSensitivity.iPalmDetectConfig;
+            CurrentTouchpadSensitivity.iGestures = touchpadSensitivity.iGestures;
+            CurrentTouchpadSensitivity.bTapToClick = touchpadSensitivity.bTapToClick;
+            CurrentTouchpadSensitivity.bDragLock = touchpadSensitivity.bDragLock;
+            CurrentTouchpadSensitivity.dTappingSpeed = touchpadSensitivity.dTappingSpeed;
+            CurrentTouchpadSensitivity.bZigzagGesture = touchpadSensitivity.bZigzagGesture;
+        }
+
+        /// <summary>
+        /// Writes each field that differs from the snapshot. Palm guard, tap to click and drag lock
+        /// edit the caller's palm-detect and gesture words, which are written whole.
+        /// </summary>
+        internal void SaveTouchpadSettings(TouchpadSensitivity touchpadSensitivity, bool bIsPersist = true)
+        {
+            SelectDevice(m_iTouchpad);
+
+            if (touchpadSensitivity.bTouchpadEnable != CurrentTouchpadSensitivity.bTouchpadEnable)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_DeviceStatus, Conversion.ToInt(touchpadSensitivity.bTouchpadEnable));
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.bTouchpadEnable = touchpadSensitivity.bTouchpadEnable;
+                }
+            }
+
+            if (touchpadSensitivity.dPointerSpeed != CurrentTouchpadSensitivity.dPointerSpeed)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_PointerSpeed, (int)touchpadSensitivity.dPointerSpeed);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.dPointerSpeed = touchpadSensitivity.dPointerSpeed;
+                }
+            }
+
+            if (touchpadSensitivity.dTouchPressure != CurrentTouchpadSensitivity.dTouchPressure)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_TouchThreshold, (int)touchpadSensitivity.dTouchPressure);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.dTouchPressure = touchpadSensitivity.dTouchPressure;
+                }
+            }
+
+            if (touchpadSensitivity.dTouchGuard != CurrentTouchpadSensitivity.dTouchGuard)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_PalmThreshold, (int)touchpadSensitivity.dTouchGuard);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.dTouchGuard = touchpadSensitivity.dTouchGuard;
+                }
+            }
+
+            if (touchpadSensitivity.bTouchGuardTurnOn != CurrentTouchpadSensitivity.bTouchGuardTurnOn)
+            {
+                if (touchpadSensitivity.bTouchGuardTurnOn)
+                {
+                    touchpadSensitivity.iPalmDetectConfig |= (int)PalmDetect.PALMDETECT_ENABLE;
+                }
+                else
+                {
+                    touchpadSensitivity.iPalmDetectConfig &= ~(int)PalmDetect.PALMDETECT_ENABLE;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_PalmDetectConfig, touchpadSensitivity.iPalmDetectConfig);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.bTouchGuardTurnOn = touchpadSensitivity.bTouchGuardTurnOn;
+                    CurrentTouchpadSensitivity.iPalmDetectConfig = touchpadSensitivity.iPalmDetectConfig;
+                }
+            }
+
+            if (touchpadSensitivity.bTapToClick != CurrentTouchpadSensitivity.bTapToClick)
+            {
+                if (touchpadSensitivity.bTapToClick)
+                {
+                    touchpadSensitivity.iGestures |= (int)DP1FGestures.FLAG_DEFAULT_TAP;
+                }
+                else
+                {
+                    touchpadSensitivity.iGestures &= ~(int)DP1FGestures.FLAG_DEFAULT_TAP;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_1FGestures, touchpadSensitivity.iGestures);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.bTapToClick = touchpadSensitivity.bTapToClick;
+                    CurrentTouchpadSensitivity.iGestures = touchpadSensitivity.iGestures;
+                }
+            }
+
+            // Writes the gesture word with any tap edit made above.
+            if (touchpadSensitivity.bDragLock != CurrentTouchpadSensitivity.bDragLock)
+            {
+                if (touchpadSensitivity.bDragLock)
+                {
+                    touchpadSensitivity.iGestures |= (int)DP1FGestures.FLAG_DRAGLOCK;
+                }
+                else
+                {
+                    touchpadSensitivity.iGestures &= ~(int)DP1FGestures.FLAG_DRAGLOCK;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_1FGestures, touchpadSensitivity.iGestures);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.bDragLock = touchpadSensitivity.bDragLock;
+                    CurrentTouchpadSensitivity.iGestures = touchpadSensitivity.iGestures;
+                }
+            }
+
+            if (touchpadSensitivity.dTappingSpeed != CurrentTouchpadSensitivity.dTappingSpeed)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_TappingSpeed, CI_TAPPING_SPEED_UI_SHIFT_VALUE - (int)touchpadSensitivity.dTappingSpeed);
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.dTappingSpeed = touchpadSensitivity.dTappingSpeed;
+                }
+            }
+
+            if (touchpadSensitivity.bZigzagGesture != CurrentTouchpadSensitivity.bZigzagGesture)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_ZigzagGesture, Conversion.ToInt(touchpadSensitivity.bZigzagGesture));
+                if (bResult)
+                {
+                    CurrentTouchpadSensitivity.bZigzagGesture = touchpadSensitivity.bZigzagGesture;
+                }
+            }
+
+            if (bIsPersist)
+            {
+                PersistState();
+            }
+        }
+        #endregion Touchpad1 - TouchpadSensitivity
+
+        #region Touchpad1 - TouchpadScrollAndZoom
+
+        /// <summary>
+        /// Gets the scroll-and-zoom settings of the scroll zones along the pad's edges.
+        /// </summary>
+        internal TouchpadScrollAndZoom GetTouchpadScrollAndZoom()
+        {
+            SelectDevice(m_iTouchpad);
+
+            TouchpadScrollAndZoom currentTouchpadScrollAndZoom = new TouchpadScrollAndZoom();
+
+            currentTouchpadScrollAndZoom.iVerticalScrollingFlags = GetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollingFlags);
+            currentTouchpadScrollAndZoom.iSliderZoneConfigFlagsEx = GetProperty(m_synDevice, (int)DeviceProperty.DP_SliderZoneConfigFlagsEx);
+            currentTouchpadScrollAndZoom.bCircularScrollingOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_ChiralScrolling));
+            currentTouchpadScrollAndZoom.dScrollSpeed = GetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollSpeed);
+            currentTouchpadScrollAndZoom.iHorizontalScrollRegionHeight = GetProperty(m_synDevice, (int)DeviceProperty.DP_HorizontalScrollRegionHeight);
+            currentTouchpadScrollAndZoom.iLeftSliderConfig = GetProperty(m_synDevice, (int)DeviceProperty.DP_LeftSliderConfig);
+            SetScrollRegionDefaults(currentTouchpadScrollAndZoom);
+            SetScrollAndZoomSwitches(currentTouchpadScrollAndZoom, GetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollRegionWidth));
+
+            SetCurrentTouchpadScrollAndZoom(currentTouchpadScrollAndZoom);
+            return currentTouchpadScrollAndZoom;
+        }
+
+        /// <summary>
+        /// Gets the default scroll-and-zoom settings. The snapshot is not updated.
+        /// </summary>
+        internal TouchpadScrollAndZoom GetDefaultTouchpadScrollAndZoom()
+        {
+            SelectDevice(m_iTouchpad);
+
+            TouchpadScrollAndZoom touchpadScrollAndZoom = new TouchpadScrollAndZoom();
+
+            touchpadScrollAndZoom.iVerticalScrollingFlags = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_VerticalScrollingFlags);
+            touchpadScrollAndZoom.iSliderZoneConfigFlagsEx = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_SliderZoneConfigFlagsEx);
+            touchpadScrollAndZoom.bCircularScrollingOn = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ChiralScrolling));
+            touchpadScrollAndZoom.dScrollSpeed = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_VerticalScrollSpeed);
+            touchpadScrollAndZoom.iHorizontalScrollRegionHeight = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_HorizontalScrollRegionHeight);
+            touchpadScrollAndZoom.iLeftSliderConfig = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_LeftSliderConfig);
+            SetScrollRegionDefaults(touchpadScrollAndZoom);
+            SetScrollAndZoomSwitches(touchpadScrollAndZoom, touchpadScrollAndZoom.iDefaultVerticalScrollRegionWidth);
+
+            return touchpadScrollAndZoom;
+        }
+
+        private void SetScrollRegionDefaults(TouchpadScrollAndZoom touchpadScrollAndZoom)
+        {
+            touchpadScrollAndZoom.iDefaultVerticalScrollRegionWidth = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_VerticalScrollRegionWidth);
+            touchpadScrollAndZoom.iDefaultHorizontalScrollRegionHeight = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_HorizontalScrollRegionHeight);
+            touchpadScrollAndZoom.iDefaultLeftSliderRegionWidth = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_LeftSliderRegionWidth);
+        }
+
+        /// <summary>
+        /// Scrolling, inertia and zoom are bits of the two flag words; inertia counts as on when
+        /// either coasting bit is set. The zone size is the one whose ratio to the default width
+        /// lies nearest to the vertical zone's width.
+        /// </summary>
+        private static void SetScrollAndZoomSwitches(TouchpadScrollAndZoom touchpadScrollAndZoom, int iVerticalScrollRegionWidth)
+        {
+            touchpadScrollAndZoom.bScrollAndZoomOn = Conversion.GetFlagValue(touchpadScrollAndZoom.iVerticalScrollingFlags, (int)DPVerticalScrollingFlags.BIT_VSCROLLING_ENABLE);
+            touchpadScrollAndZoom.bInertialScrollingScrollZoomOn = Conversion.GetFlagValue(touchpadScrollAndZoom.iVerticalScrollingFlags, (int)DPVerticalScrollingFlags.BIT_ENABLE_NON_DIRECTIONAL_COASTING)
+                                                                   || Conversion.GetFlagValue(touchpadScrollAndZoom.iSliderZoneConfigFlagsEx, (int)DPSliderZoneConfigFlagsEx.SLIDER_COASTING);
+            touchpadScrollAndZoom.bZoomOn = Conversion.GetFlagValue(touchpadScrollAndZoom.iSliderZoneConfigFlagsEx, (int)DPSliderZoneConfigFlagsEx.SLIDER_ZOOM);
+
+            double dRatio = (double)iVerticalScrollRegionWidth / touchpadScrollAndZoom.iDefaultVerticalScrollRegionWidth;
+            if (dRatio <= (TouchpadScrollAndZoom.ZONE_REGION_NARROW_RATIO + 1) / 2)
+            {
+                touchpadScrollAndZoom.ZoneSize = ScrollZoneSizeType.Narrow;
+            }
+            else if (dRatio >= (TouchpadScrollAndZoom.ZONE_REGION_WIDE_RATIO + 1) / 2)
+            {
+                touchpadScrollAndZoom.ZoneSize = ScrollZoneSizeType.Wide;
+            }
+            else
+            {
+                touchpadScrollAndZoom.ZoneSize = ScrollZoneSizeType.Normal;
+            }
+        }
+
+        private void SetCurrentTouchpadScrollAndZoom(TouchpadScrollAndZoom touchpadScrollAndZoom)
+        {
+            CurrentTouchpadScrollAndZoom.bScrollAndZoomOn = touchpadScrollAndZoom.bScrollAndZoomOn;
+            CurrentTouchpadScrollAndZoom.bInertialScrollingScrollZoomOn = touchpadScrollAndZoom.bInertialScrollingScrollZoomOn;
+            CurrentTouchpadScrollAndZoom.bCircularScrollingOn = touchpadScrollAndZoom.bCircularScrollingOn;
+            CurrentTouchpadScrollAndZoom.bZoomOn = touchpadScrollAndZoom.bZoomOn;
+            CurrentTouchpadScrollAndZoom.dScrollSpeed = touchpadScrollAndZoom.dScrollSpeed;
+            CurrentTouchpadScrollAndZoom.ZoneSize = touchpadScrollAndZoom.ZoneSize;
+            CurrentTouchpadScrollAndZoom.iVerticalScrollingFlags = touchpadScrollAndZoom.iVerticalScrollingFlags;
+            CurrentTouchpadScrollAndZoom.iSliderZoneConfigFlagsEx = touchpadScrollAndZoom.iSliderZoneConfigFlagsEx;
+            CurrentTouchpadScrollAndZoom.iHorizontalScrollRegionHeight = touchpadScrollAndZoom.iHorizontalScrollRegionHeight;
+            CurrentTouchpadScrollAndZoom.iLeftSliderConfig = touchpadScrollAndZoom.iLeftSliderConfig;
+        }
+
+        /// <summary>
+        /// Writes each field that differs from the snapshot. The switches edit the caller's flag
+        /// words, which are written whole; a zone size sets all three scroll regions to their
+        /// default size times the size's ratio.
+        /// </summary>
+        internal void SaveTouchpadSettings(TouchpadScrollAndZoom touchpadScrollAndZoom, bool bIsPersist = true)
+        {
+            SelectDevice(m_iTouchpad);
+
+            if (touchpadScrollAndZoom.bScrollAndZoomOn != CurrentTouchpadScrollAndZoom.bScrollAndZoomOn)
+            {
+                if (touchpadScrollAndZoom.bScrollAndZoomOn)
+                {
+                    touchpadScrollAndZoom.iVerticalScrollingFlags |= (int)DPVerticalScrollingFlags.BIT_VSCROLLING_ENABLE;
+                }
+                else
+                {
+                    touchpadScrollAndZoom.iVerticalScrollingFlags &= ~(int)DPVerticalScrollingFlags.BIT_VSCROLLING_ENABLE;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollingFlags, touchpadScrollAndZoom.iVerticalScrollingFlags);
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.bScrollAndZoomOn = touchpadScrollAndZoom.bScrollAndZoomOn;
+                }
+            }
+
+            // Both coasting bits follow the switch; the slider write, the last one, decides the
+            // snapshot.
+            if (touchpadScrollAndZoom.bInertialScrollingScrollZoomOn != CurrentTouchpadScrollAndZoom.bInertialScrollingScrollZoomOn)
+            {
+                if (touchpadScrollAndZoom.bInertialScrollingScrollZoomOn)
+                {
+                    touchpadScrollAndZoom.iVerticalScrollingFlags |= (int)DPVerticalScrollingFlags.BIT_ENABLE_NON_DIRECTIONAL_COASTING;
+                    touchpadScrollAndZoom.iSliderZoneConfigFlagsEx |= (int)DPSliderZoneConfigFlagsEx.SLIDER_COASTING;
+                }
+                else
+                {
+                    touchpadScrollAndZoom.iVerticalScrollingFlags &= ~(int)DPVerticalScrollingFlags.BIT_ENABLE_NON_DIRECTIONAL_COASTING;
+                    touchpadScrollAndZoom.iSliderZoneConfigFlagsEx &= ~(int)DPSliderZoneConfigFlagsEx.SLIDER_COASTING;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollingFlags, touchpadScrollAndZoom.iVerticalScrollingFlags);
+                bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_SliderZoneConfigFlagsEx, touchpadScrollAndZoom.iSliderZoneConfigFlagsEx);
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.bInertialScrollingScrollZoomOn = touchpadScrollAndZoom.bInertialScrollingScrollZoomOn;
+                }
+            }
+
+            if (touchpadScrollAndZoom.bZoomOn != CurrentTouchpadScrollAndZoom.bZoomOn)
+            {
+                if (touchpadScrollAndZoom.bZoomOn)
+                {
+                    touchpadScrollAndZoom.iSliderZoneConfigFlagsEx |= (int)DPSliderZoneConfigFlagsEx.SLIDER_ZOOM;
+                }
+                else
+                {
+                    touchpadScrollAndZoom.iSliderZoneConfigFlagsEx &= ~(int)DPSliderZoneConfigFlagsEx.SLIDER_ZOOM;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_SliderZoneConfigFlagsEx, touchpadScrollAndZoom.iSliderZoneConfigFlagsEx);
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.bZoomOn = touchpadScrollAndZoom.bZoomOn;
+                }
+            }
+
+            if (touchpadScrollAndZoom.bCircularScrollingOn != CurrentTouchpadScrollAndZoom.bCircularScrollingOn)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_ChiralScrolling, Conversion.ToInt(touchpadScrollAndZoom.bCircularScrollingOn));
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.bCircularScrollingOn = touchpadScrollAndZoom.bCircularScrollingOn;
+                }
+            }
+
+            if (touchpadScrollAndZoom.dScrollSpeed != CurrentTouchpadScrollAndZoom.dScrollSpeed)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollSpeed, (int)touchpadScrollAndZoom.dScrollSpeed);
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.dScrollSpeed = touchpadScrollAndZoom.dScrollSpeed;
+                }
+            }
+
+            if (touchpadScrollAndZoom.ZoneSize != CurrentTouchpadScrollAndZoom.ZoneSize)
+            {
+                double dRatio = touchpadScrollAndZoom.ZoneSize == ScrollZoneSizeType.Narrow ? TouchpadScrollAndZoom.ZONE_REGION_NARROW_RATIO
+                              : touchpadScrollAndZoom.ZoneSize == ScrollZoneSizeType.Wide ? TouchpadScrollAndZoom.ZONE_REGION_WIDE_RATIO
+                              : 1;
+                touchpadScrollAndZoom.iHorizontalScrollRegionHeight = (int)Math.Round(touchpadScrollAndZoom.iDefaultHorizontalScrollRegionHeight * dRatio);
+
+                SetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollRegionWidth, (int)Math.Round(touchpadScrollAndZoom.iDefaultVerticalScrollRegionWidth * dRatio));
+                SetProperty(m_synDevice, (int)DeviceProperty.DP_LeftSliderRegionWidth, (int)Math.Round(touchpadScrollAndZoom.iDefaultLeftSliderRegionWidth * dRatio));
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_HorizontalScrollRegionHeight, touchpadScrollAndZoom.iHorizontalScrollRegionHeight);
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.ZoneSize = touchpadScrollAndZoom.ZoneSize;
+                    CurrentTouchpadScrollAndZoom.iHorizontalScrollRegionHeight = touchpadScrollAndZoom.iHorizontalScrollRegionHeight;
+                }
+            }
+
+            if (touchpadScrollAndZoom.iLeftSliderConfig != CurrentTouchpadScrollAndZoom.iLeftSliderConfig)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_LeftSliderConfig, touchpadScrollAndZoom.iLeftSliderConfig);
+                if (bResult)
+                {
+                    CurrentTouchpadScrollAndZoom.iLeftSliderConfig = touchpadScrollAndZoom.iLeftSliderConfig;
+                }
+            }
+
+            if (bIsPersist)
+            {
+                PersistState();
+            }
+        }
+        #endregion Touchpad1 - TouchpadScrollAndZoom
+
+        #region Pointstick
+
+        /// <summary>
+        /// True when the constructor found a pointstick.
+        /// </summary>
+        internal bool HasPointstick()
+        {
+            return m_iPointstick >= 0;
+        }
+
+        internal bool GetHasPointstickMiddleButton()
+        {
+            SelectDevice(m_iPointstick);
+
+            return Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_MiddleButtonSupported));
+        }
+
+        internal PointstickSensitivity GetPointstickSensitivitySettings()
+        {
+            SelectDevice(m_iPointstick);
+
+            PointstickSensitivity currentPointstickSensitivity = new PointstickSensitivity();
+
+            currentPointstickSensitivity.bPointstickOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DeviceStatus));
+            currentPointstickSensitivity.dPointerSpeed = GetProperty(m_synDevice, (int)DeviceProperty.DP_PointstickSpeed);
+            currentPointstickSensitivity.iGestures = GetProperty(m_synDevice, (int)DeviceProperty.DP_1FGestures);
+            currentPointstickSensitivity.bTapToClick = Conversion.GetFlagValue(currentPointstickSensitivity.iGestures, (int)DP1FGestures.FLAG_DEFAULT_TAP);
+            currentPointstickSensitivity.dTappingSpeed = CI_TAPPING_SPEED_UI_SHIFT_VALUE - GetProperty(m_synDevice, (int)DeviceProperty.DP_TappingSpeed);
+
+            CurrentPointstickSensitivity.bPointstickOn = currentPointstickSensitivity.bPointstickOn;
+            CurrentPointstickSensitivity.dPointerSpeed = currentPointstickSensitivity.dPointerSpeed;
+            CurrentPointstickSensitivity.iGestures = currentPointstickSensitivity.iGestures;
+            CurrentPointstickSensitivity.bTapToClick = currentPointstickSensitivity.bTapToClick;
+            CurrentPointstickSensitivity.dTappingSpeed = currentPointstickSensitivity.dTappingSpeed;
+
+            return currentPointstickSensitivity;
+        }
+
+        internal PointstickSensitivity GetDefaultPointstickSensitivitySettings()
+        {
+            SelectDevice(m_iPointstick);
+
+            PointstickSensitivity pointstickSensitivity = new PointstickSensitivity();
+
+            pointstickSensitivity.bPointstickOn = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_DeviceStatus));
+            pointstickSensitivity.dPointerSpeed = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_PointstickSpeed);
+            pointstickSensitivity.iGestures = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_1FGestures);
+            pointstickSensitivity.bTapToClick = Conversion.GetFlagValue(pointstickSensitivity.iGestures, (int)DP1FGestures.FLAG_DEFAULT_TAP);
+            pointstickSensitivity.dTappingSpeed = CI_TAPPING_SPEED_UI_SHIFT_VALUE - GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_TappingSpeed);
+
+            return pointstickSensitivity;
+        }
+
+        internal void SavePointstickSettings(PointstickSensitivity pointstickSensitivity, bool bIsPersist = true)
+        {
+            SelectDevice(m_iPointstick);
+
+            if (pointstickSensitivity.bPointstickOn != CurrentPointstickSensitivity.bPointstickOn)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_DeviceStatus, Conversion.ToInt(pointstickSensitivity.bPointstickOn));
+                if (bResult)
+                {
+                    CurrentPointstickSensitivity.bPointstickOn = pointstickSensitivity.bPointstickOn;
+                }
+            }
+
+            if (pointstickSensitivity.dPointerSpeed != CurrentPointstickSensitivity.dPointerSpeed)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_PointstickSpeed, (int)pointstickSensitivity.dPointerSpeed);
+                if (bResult)
+                {
+                    CurrentPointstickSensitivity.dPointerSpeed = pointstickSensitivity.dPointerSpeed;
+                }
+            }
+
+            if (pointstickSensitivity.bTapToClick != CurrentPointstickSensitivity.bTapToClick)
+            {
+                if (pointstickSensitivity.bTapToClick)
+                {
+                    pointstickSensitivity.iGestures |= (int)DP1FGestures.FLAG_DEFAULT_TAP;
+                }
+                else
+                {
+                    pointstickSensitivity.iGestures &= ~(int)DP1FGestures.FLAG_DEFAULT_TAP;
+                }
+
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_1FGestures, pointstickSensitivity.iGestures);
+                if (bResult)
+                {
+                    CurrentPointstickSensitivity.bTapToClick = pointstickSensitivity.bTapToClick;
+                    CurrentPointstickSensitivity.iGestures = pointstickSensitivity.iGestures;
+                }
+            }
+
+            if (pointstickSensitivity.dTappingSpeed != CurrentPointstickSensitivity.dTappingSpeed)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_TappingSpeed, CI_TAPPING_SPEED_UI_SHIFT_VALUE - (int)pointstickSensitivity.dTappingSpeed);
+                if (bResult)
+                {
+                    CurrentPointstickSensitivity.dTappingSpeed = pointstickSensitivity.dTappingSpeed;
+                }
+            }
+
+            if (bIsPersist)
+            {
+                PersistState();
+            }
+        }
+
+        /// <summary>
+        /// Reads the pointstick buttons like the touchpad's: assignments from the device, with the
+        /// plug-in action id under the pointstick's SynTP key where the device says 0, and run-app
+        /// paths under its plug-in key.
+        /// </summary>
+        internal PointstickButton GetPointstickButtonSettings()
+        {
+            SelectDevice(m_iPointstick);
+
+            PointstickButton currentPointstickButton = new PointstickButton();
+
+            currentPointstickButton.bButtonsOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_ButtonsEnabled));
+            currentPointstickButton.bThreeButtonPointstick = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_ThreeButtonTouchPad));
+            // In Taskbar Utility English-US locale, doubleclick speed = 1100 - m_dDoubleClickSpeed
+            currentPointstickButton.dDoubleClickSpeed = 1100 - GetDoubleClickTime();
+            currentPointstickButton.iLeftButtonAssignment = GetProperty(m_synDevice, (int)DeviceProperty.DP_LeftButton);
+            currentPointstickButton.iRightButtonAssignment = GetProperty(m_synDevice, (int)DeviceProperty.DP_RightButton);
+            currentPointstickButton.iMiddleButtonAssignment = GetProperty(m_synDevice, (int)DeviceProperty.DP_MiddleButton);
+            currentPointstickButton.sLeftButtonExePath = GetValueFromRegistry(m_sRegistryPointstickPluginConfig, REGID_LEFTBUTTON_RUNAPP);
+            currentPointstickButton.sRightButtonExePath = GetValueFromRegistry(m_sRegistryPointstickPluginConfig, REGID_RIGHTBUTTON_RUNAPP);
+            currentPointstickButton.sMiddleButtonExePath = GetValueFromRegistry(m_sRegistryPointstickPluginConfig, REGID_MIDDLEBUTTON_RUNAPP);
+
+            if (currentPointstickButton.iLeftButtonAssignment == 0)
+            {
+                currentPointstickButton.iLeftButtonAssignment = GetIntValueFromRegistry(m_sRegistryPoinstickSynTP, REGID_LEFTBUTTON_PLUGINACTIONID);
+            }
+
+            if (currentPointstickButton.iMiddleButtonAssignment == 0)
+            {
+                currentPointstickButton.iMiddleButtonAssignment = GetIntValueFromRegistry(m_sRegistryPoinstickSynTP, REGID_MIDDLEBUTTON_PLUGINACTIONID);
+            }
+
+            if (currentPointstickButton.iRightButtonAssignment == 0)
+            {
+                currentPointstickButton.iRightButtonAssignment = GetIntValueFromRegistry(m_sRegistryPoinstickSynTP, REGID_RIGHTBUTTON_PLUGINACTIONID);
+            }
+
+            CurrentPointstickButton.bButtonsOn = currentPointstickButton.bButtonsOn;
+            CurrentPointstickButton.bThreeButtonPointstick = currentPointstickButton.bThreeButtonPointstick;
+            CurrentPointstickButton.dDoubleClickSpeed = currentPointstickButton.dDoubleClickSpeed;
+            CurrentPointstickButton.iLeftButtonAssignment = currentPointstickButton.iLeftButtonAssignment;
+            CurrentPointstickButton.iRightButtonAssignment = currentPointstickButton.iRightButtonAssignment;
+            CurrentPointstickButton.iMiddleButtonAssignment = currentPointstickButton.iMiddleButtonAssignment;
+            CurrentPointstickButton.sLeftButtonExePath = currentPointstickButton.sLeftButtonExePath;
+            CurrentPointstickButton.sRightButtonExePath = currentPointstickButton.sRightButtonExePath;
+            CurrentPointstickButton.sMiddleButtonExePath = currentPointstickButton.sMiddleButtonExePath;
+
+            return currentPointstickButton;
+        }
+
+        /// <summary>
+        /// Driver defaults, the fixed default double-click time, and the current run-app paths, as
+        /// for the touchpad. The snapshot is not updated.
+        /// </summary>
+        internal PointstickButton GetDefaultPointstickButtonSettings()
+        {
+            SelectDevice(m_iPointstick);
+
+            PointstickButton pointstickButton = new PointstickButton();
+
+            pointstickButton.bButtonsOn = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ButtonsEnabled));
+            pointstickButton.bThreeButtonPointstick = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ThreeButtonTouchPad));
+            pointstickButton.dDoubleClickSpeed = 1100 - CI_DOUBLECLICKSPEED_DEFAULT;
+            pointstickButton.iLeftButtonAssignment = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_LeftButton);
+            pointstickButton.iRightButtonAssignment = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_RightButton);
+            pointstickButton.iMiddleButtonAssignment = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_MiddleButton);
+            pointstickButton.sLeftButtonExePath = GetValueFromRegistry(m_sRegistryPointstickPluginConfig, REGID_LEFTBUTTON_RUNAPP);
+            pointstickButton.sRightButtonExePath = GetValueFromRegistry(m_sRegistryPointstickPluginConfig, REGID_RIGHTBUTTON_RUNAPP);
+            pointstickButton.sMiddleButtonExePath = GetValueFromRegistry(m_sRegistryPointstickPluginConfig, REGID_MIDDLEBUTTON_RUNAPP);
+
+            return pointstickButton;
+        }
+
+        internal void SavePointstickSettings(PointstickButton pointstickButton, bool bIsPersist = true)
+        {
+            SelectDevice(m_iPointstick);
+
+            if (pointstickButton.bButtonsOn != CurrentPointstickButton.bButtonsOn)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_ButtonsEnabled, Conversion.ToInt(pointstickButton.bButtonsOn));
+                if (bResult)
+                {
+                    CurrentPointstickButton.bButtonsOn = pointstickButton.bButtonsOn;
+                }
+            }
+
+            if (pointstickButton.dDoubleClickSpeed != CurrentPointstickButton.dDoubleClickSpeed)
+            {
+                bool bResult = SetDoubleClickSpeed(pointstickButton.dDoubleClickSpeed);
+                if (bResult)
+                {
+                    CurrentPointstickButton.dDoubleClickSpeed = pointstickButton.dDoubleClickSpeed;
+                }
+            }
+
+            if (pointstickButton.iLeftButtonAssignment != CurrentPointstickButton.iLeftButtonAssignment
+                || pointstickButton.sLeftButtonExePath != CurrentPointstickButton.sLeftButtonExePath)
+            {
+                if (SaveButtonAssignment((int)DeviceProperty.DP_LeftButton, pointstickButton.iLeftButtonAssignment, m_sRegistryPointstickPluginConfig, REGID_LEFTBUTTON_RUNAPP, pointstickButton.sLeftButtonExePath))
+                {
+                    CurrentPointstickButton.iLeftButtonAssignment = pointstickButton.iLeftButtonAssignment;
+                    CurrentPointstickButton.sLeftButtonExePath = pointstickButton.sLeftButtonExePath;
+                }
+            }
+
+            if (pointstickButton.iRightButtonAssignment != CurrentPointstickButton.iRightButtonAssignment
+                || pointstickButton.sRightButtonExePath != CurrentPointstickButton.sRightButtonExePath)
+            {
+                if (SaveButtonAssignment((int)DeviceProperty.DP_RightButton, pointstickButton.iRightButtonAssignment, m_sRegistryPointstickPluginConfig, REGID_RIGHTBUTTON_RUNAPP, pointstickButton.sRightButtonExePath))
+                {
+                    CurrentPointstickButton.iRightButtonAssignment = pointstickButton.iRightButtonAssignment;
+                    CurrentPointstickButton.sRightButtonExePath = pointstickButton.sRightButtonExePath;
+                }
+            }
+
+            if (pointstickButton.iMiddleButtonAssignment != CurrentPointstickButton.iMiddleButtonAssignment
+                || pointstickButton.sMiddleButtonExePath != CurrentPointstickButton.sMiddleButtonExePath)
+            {
+                if (SaveButtonAssignment((int)DeviceProperty.DP_MiddleButton, pointstickButton.iMiddleButtonAssignment, m_sRegistryPointstickPluginConfig, REGID_MIDDLEBUTTON_RUNAPP, pointstickButton.sMiddleButtonExePath))
+                {
+                    CurrentPointstickButton.iMiddleButtonAssignment = pointstickButton.iMiddleButtonAssignment;
+                    CurrentPointstickButton.sMiddleButtonExePath = pointstickButton.sMiddleButtonExePath;
+                }
+            }
+
+            if (pointstickButton.bThreeButtonPointstick != CurrentPointstickButton.bThreeButtonPointstick)
+            {
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_ThreeButtonTouchPad, Conversion.ToInt(pointstickButton.bThreeButtonPointstick));
+                if (bResult)
+                {
+                    CurrentPointstickButton.bThreeButtonPointstick = pointstickButton.bThreeButtonPointstick;
+                }
+            }
+
+            if (bIsPersist)
+            {
+                PersistState();
+            }
+        }
+        #endregion Pointstick
+
+        #region Queries
+
+        /// <summary>
+        /// Whether the touchpad is turned on: the device state the sensitivity page switches.
+        /// </summary>
+        internal bool IsDeviceStatusOn()
+        {
+            SelectDevice(m_iTouchpad);
+
+            return Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DeviceStatus));
+        }
+
+        /// <summary>
+        /// From the capability flags read when the device was created.
+        /// </summary>
+        internal bool IsImageSensor()
+        {
+            return Conversion.GetFlagValue(m_iCapabilities, (int)DPCapabilities.fpBit_ImagingSensor);
+        }
+
+        internal bool IsPS2Device()
+        {
+            SelectDevice(m_iTouchpad);
+
+            return GetProperty(m_synDevice, (int)DeviceProperty.DP_ConnectionType) == (int)SYNCTRLLib.SynConnectionType.SE_ConnectionPS2;
+        }
+
+        /// <summary>
+        /// Windows 8 and 8.1 (6.2 and 6.3), as the Devices page reads the version.
+        /// </summary>
+        internal bool IsOsWin8()
+        {
+            Version version = Environment.OSVersion.Version;
+            return version.Major == 6 && (version.Minor == 2 || version.Minor == 3);
+        }
+
+        internal bool IsOsWin10()
+        {
+            return Environment.OSVersion.Version.Major == 10;
+        }
+
+        // UI options of the machine, DWORDs under the local-machine defaults key; absent or 0 is off.
+        internal bool IsWin7UI2013()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "Win7UI2013") != 0;
+        }
+
+        internal bool IsWin8TouchpadUIWithScrollZoom()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "Win8TouchpadUIWithScrollZoom") != 0;
+        }
+
+        internal bool IsTouchpadUIWithZigzagGesture()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "TouchpadUIWithZigzagGesture") != 0;
+        }
+
+        internal bool IsTouchpadUITopEdgeSwipeGesture()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "TouchpadUITopEdgeSwipeGesture") != 0;
+        }
+
+        internal bool IsUIWithDisableNavigationInButtonZoneCheckbox()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "UIWithDisableNavigationInButtonZoneCheckbox") != 0;
+        }
+
+        internal bool IsCPLNoBlankScreen()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "CPLNoBlankScreen") != 0;
+        }
+
+        internal bool Is4FLRAlterdTooltip()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "4FLRAlterdTooltip") != 0;
+        }
+
+        internal bool GeteeiStickScrollingFeature()
+        {
+            return GetIntValueFromLocalMachineRegistry(REGID_SYNTP_DEFAULT, "eeiStickScrollingFeature") != 0;
+        }
+        #endregion Queries
 
         /// <summary>
         /// Fixed when the device was created; it is not re-read here.

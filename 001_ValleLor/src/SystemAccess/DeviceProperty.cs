@@ -29,6 +29,21 @@ namespace Welberex.ElroLio.SystemAccess
         DP_DisableTouchpadPointstickWithUSBMouseOn = SynDeviceProperty.SP_DisablePDIfExtPresent,
         DP_XMax = SynDeviceProperty.SP_XHiSensor,
         DP_YMax = SynDeviceProperty.SP_YHiSensor,
+        DP_DeviceStatus = SynDeviceProperty.SP_DeviceStatus,
+        DP_ConnectionType = SynDeviceProperty.SP_ConnectionType,
+        DP_PointerSpeed = SynDeviceProperty.TP_PointerMotionSpeed,
+        DP_PointstickSpeed = SynDeviceProperty.PS_PTSSpeed,
+        DP_TappingSpeed = SynDeviceProperty.TP_TappingSpeed,
+        DP_TouchThreshold = SynDeviceProperty.SP_ZTouchThreshold,
+        DP_PalmThreshold = SynDeviceProperty.SP_PalmThreshold,
+        DP_2FingerClickAction = SynDeviceProperty.SP_2FingerPressButtonAction,
+        DP_MultiFingerTapFlags = SynDeviceProperty.TP_MultiFingerTapFlags,
+        DP_DisableNavigationInButtonZone = SynDeviceProperty.SP_DisableNavigationInButtonZone,
+        DP_VerticalScrollingFlags = SynDeviceProperty.SP_VerticalScrollingFlags,
+        DP_VerticalScrollSpeed = SynDeviceProperty.SP_VerticalScrollSpeed,
+        DP_VerticalScrollRegionWidth = SynDeviceProperty.SP_VerticalScrollRegionWidth,
+        DP_HorizontalScrollRegionHeight = SynDeviceProperty.SP_HorizontalScrollRegionHeight,
+        DP_ChiralScrolling = SynDeviceProperty.SP_ChiralScrolling,
 
         DP_1FGestures = 0x20000001,
         DP_2FDistancePerClickX,
@@ -55,6 +70,12 @@ namespace Welberex.ElroLio.SystemAccess
         DP_Zone1Y,
         DP_Zone4X,
         DP_Zone4Y,
+        DP_ZigzagGesture,
+        DP_2FScrollReverse,
+        DP_4FingerSwipeLRSupported,
+        DP_SliderZoneConfigFlagsEx,
+        DP_LeftSliderRegionWidth,
+        DP_LeftSliderConfig,
     }
 
     public enum APIProperty
@@ -65,6 +86,7 @@ namespace Welberex.ElroLio.SystemAccess
     public enum DPCapabilities
     {
         fpBit_ClickpadDevice = SynCapabilitiesFlags.TP_Capabilities_ClickPad,
+        fpBit_ImagingSensor = SynCapabilitiesFlags.TP_Capabilities_ImagingSensor,
     }
 
     public enum DPMultiFingerGestureFlags
@@ -88,6 +110,7 @@ namespace Welberex.ElroLio.SystemAccess
         FLAG_DEFAULT_TAP = 1 << 0,
         FLAG_DEFAULT_CLICK = 1 << 1,
         FLAG_DEFAULT_DRAG = 1 << 1,
+        FLAG_DRAGLOCK = 1 << 2,
         FLAG_ACTIVATE = 1 << 9,
     }
 
@@ -119,6 +142,24 @@ namespace Welberex.ElroLio.SystemAccess
     public enum DP2FPinchFlags
     {
         FLAG_2FPINCH_ENABLE = 1 << 0,
+    }
+
+    public enum DPMultiFingerTapFlags
+    {
+        FLAG_3FINGER_TAP = 1 << 0,
+        FLAG_4FINGER_TAP = 1 << 1,
+    }
+
+    public enum DPVerticalScrollingFlags
+    {
+        BIT_VSCROLLING_ENABLE = 1 << 0,
+        BIT_ENABLE_NON_DIRECTIONAL_COASTING = 1 << 2,
+    }
+
+    public enum DPSliderZoneConfigFlagsEx
+    {
+        SLIDER_COASTING = 1 << 0,
+        SLIDER_ZOOM = 1 << 1,
     }
 
     public enum PalmDetect
