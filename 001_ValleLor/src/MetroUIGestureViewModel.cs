@@ -1,7 +1,7 @@
 /*
  * Exposes the edge-swipe switches of one settings object as bindable booleans for the gesture
- * page. The constructor loads that object from Configuration.Instance and pushes its values
- * through the property setters. Only after that does it attach a PropertyChangedHandler, so the
+ * page. The constructor reads the settings from Configuration.Instance and pushes their values
+ * through the property setters into that object. Only after that does it attach a PropertyChangedHandler, so the
  * first notifications reach no registered callback. Each setter writes straight into the settings
  * object and raises PropertyChanged.
  */
@@ -85,14 +85,16 @@ namespace ValleLor
 
         private void LoadConfigurations()
         {
-            m_touchpadMetroUIGestureSettings = Configuration.Instance.GetTouchpadMetroUIGestureSettings();
-            RefreshGestureSettings(m_touchpadMetroUIGestureSettings);
+            // The device's settings are copied into an object of their own: refreshing from the held
+            // object itself would let the top switch's setter overwrite the bottom flag before it
+            // is copied.
+            m_touchpadMetroUIGestureSettings = new TouchpadMetroUIGestureSettings();
+            RefreshGestureSettings(Configuration.Instance.GetTouchpadMetroUIGestureSettings());
         }
 
         /// <summary>
         /// Setters run first so bindings are notified. The direct copies afterwards also carry
-        /// iMultiFingerGesture and bBottomEdgeSwipeOn, which no property sets on its own. From
-        /// LoadConfigurations the argument is the held object itself.
+        /// iMultiFingerGesture and bBottomEdgeSwipeOn, which no property sets on its own.
         /// </summary>
         public void RefreshGestureSettings(TouchpadMetroUIGestureSettings touchpadMetroUIGesture)
         {

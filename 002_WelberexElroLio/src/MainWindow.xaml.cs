@@ -1,19 +1,119 @@
 /*
  * The main window: borderless, with the ValleLor header on top that closes, minimizes and moves it.
  * Where desktop composition is on, glass covers the whole window; it follows composition as it is
- * turned off and on.
+ * turned off and on. The body shows the pages of the ValleLor part as tabs, each under its name
+ * with its view bound to its view model; Apply and Default act on the selected page.
  */
 using System;
 using System.Windows;
+using System.Windows.Controls;
+using ValleLor;
 using Welberex.ElroLio.Library.DWMHelper;
+using Welberex.ElroLio.SystemAccess;
 
 namespace Welberex.ElroLio
 {
     public partial class MainWindow : Window
     {
+        private GestureView m_gestureView;
+
         public MainWindow()
         {
             InitializeComponent();
+
+            AddPage(new GestureViewModel());
+            AddPage(new MetroUIGestureViewModel());
+        }
+
+        //----------------------------------------------------------
+        // Shows a page under its name, with the view its ID names and the view model as the
+        // view's DataContext.
+        //----------------------------------------------------------
+        void AddPage(IPageViewModel page)
+        {
+            FrameworkElement view;
+            switch (page.ViewModelID)
+            {
+                case "viewGesture":
+                    m_gestureView = new GestureView();
+                    view = m_gestureView;
+                    break;
+                case "viewMetroUIGesture":
+                    view = new MetroUIGestureView();
+                    break;
+                default:
+                    return;
+            }
+            view.DataContext = page;
+            pages.Items.Add(new TabItem { Header = page.Name, Content = view });
+        }
+
+        IPageViewModel SelectedPage
+        {
+            get
+            {
+                TabItem item = (TabItem)pages.SelectedItem;
+                return item == null ? null : (IPageViewModel)((FrameworkElement)item.Content).DataContext;
+            }
+        }
+
+        //----------------------------------------------------------
+        // Apply saves the selected page's settings to the device and persists them.
+        //----------------------------------------------------------
+        void OnApply(object sender, RoutedEventArgs e)
+        {
+            IPageViewModel page = SelectedPage;
+            GestureViewModel gestures = page as GestureViewModel;
+            if (gestures != null)
+            {
+                Configuration.Instance.SaveTouchpadSettings(gestures.TouchpadViewSettings, true);
+            }
+
+            MetroUIGestureViewModel edgeSwipes = page as MetroUIGestureViewModel;
+            if (edgeSwipes != null)
+            {
+                Configuration.Instance.SaveTouchpadSettings(edgeSwipes.TouchpadViewSettings, true);
+            }
+        }
+
+        //----------------------------------------------------------
+        // Default shows the device defaults on the selected page; Apply then saves them.
+        //----------------------------------------------------------
+        void OnDefault(object sender, RoutedEventArgs e)
+        {
+            IPageViewModel page = SelectedPage;
+            GestureViewModel gestures = page as GestureViewModel;
+            if (gestures != null)
+            {
+                gestures.RefreshGestureSettings(Configuration.Instance.GetDefaultTouchpadGestureSettings());
+            }
+
+            MetroUIGestureViewModel edgeSwipes = page as MetroUIGestureViewModel;
+            if (edgeSwipes != null)
+            {
+                edgeSwipes.RefreshGestureSettings(Configuration.Instance.GetDefaultTouchpadMetroUIGestureSettings());
+            }
+        }
+
+        //----------------------------------------------------------
+        // The gesture page's demo clip stops when the page is left and when the window closes.
+        //----------------------------------------------------------
+        void OnPageSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            foreach (object item in e.RemovedItems)
+            {
+                TabItem page = item as TabItem;
+                if (page != null && page.Content == m_gestureView)
+                {
+                    m_gestureView.StopMediaPlayback();
+                }
+            }
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            m_gestureView.StopMediaPlayback();
+            base.OnClosed(e);
         }
 
         //----------------------------------------------------------
