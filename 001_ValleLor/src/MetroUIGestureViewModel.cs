@@ -1,9 +1,9 @@
 /*
  * Exposes the edge-swipe switches of one settings object as bindable booleans for the gesture
  * page. The constructor reads the settings from Configuration.Instance and pushes their values
- * through the property setters into that object. Only after that does it attach a PropertyChangedHandler, so the
- * first notifications reach no registered callback. Each setter writes straight into the settings
- * object and raises PropertyChanged.
+ * through the property setters into that object. Only after that does it attach a
+ * PropertyChangedHandler, so the first notifications reach no registered callback. Each setter
+ * writes straight into the settings object and raises PropertyChanged.
  */
 using ValleLor.Library;
 using ValleLor.Models;
