@@ -162,6 +162,7 @@ namespace SYNCOMLib
                 { DeviceProperty.DP_2FHorizontalScrollingFlags, (int)(DP2FHorizontalScrollingFlags.BIT_MFHSCROLLING_ENABLE | DP2FHorizontalScrollingFlags.BIT_ENABLE_NON_DIRECTIONAL_COASTING | DP2FHorizontalScrollingFlags.BIT_EDGE_CLOSE_MOTION_ENABLE) },
                 { DeviceProperty.DP_2FVerticalScrollingFlags, (int)(DP2FHorizontalScrollingFlags.BIT_MFHSCROLLING_ENABLE | DP2FHorizontalScrollingFlags.BIT_ENABLE_NON_DIRECTIONAL_COASTING | DP2FHorizontalScrollingFlags.BIT_EDGE_CLOSE_MOTION_ENABLE) },
                 { DeviceProperty.DP_2FingerSliderZoneConfigFlagsEx, (int)DP2FingerSliderZoneConfigFlagsEx.SLIDER_COASTING },
+                // Two-finger scroll distance per click (pan scroll speed) 10-70.
                 { DeviceProperty.DP_2FDistancePerClickX, 40 },
                 { DeviceProperty.DP_2FDistancePerClickY, 40 },
                 { DeviceProperty.DP_2FPinchFlags, (int)DP2FPinchFlags.FLAG_2FPINCH_ENABLE },
