@@ -1005,6 +1005,9 @@ namespace Welberex.ElroLio.ViewModels
             m_pointstickButton.sLeftButtonExePath = setting.sLeftButtonExePath;
             m_pointstickButton.sMiddleButtonExePath = setting.sMiddleButtonExePath;
             m_pointstickButton.sRightButtonExePath = setting.sRightButtonExePath;
+            m_pointstickButton.iLeftButtonAssignment = setting.iLeftButtonAssignment;
+            m_pointstickButton.iMiddleButtonAssignment = setting.iMiddleButtonAssignment;
+            m_pointstickButton.iRightButtonAssignment = setting.iRightButtonAssignment;
 
             SelectedLeftButtonItem = ClickActionLeftSelections.LastOrDefault(
                 item => ((int)item.ActionType == m_pointstickButton.iLeftButtonAssignment));
