@@ -1,5 +1,7 @@
-// View model of the mouse page: the one mouse option, "disable the touchpad and pointstick while
-// a USB mouse is attached", with Save and Default. It creates no view.
+/*
+ * View model of the mouse page: the one mouse option, "disable the touchpad and pointstick while
+ * a USB mouse is attached", with Save and Default. It creates no view.
+ */
 using ValleLor.Models;
 using Welberex.ElroLio.Library.Commands;
 using Welberex.ElroLio.Library.ViewModels;
