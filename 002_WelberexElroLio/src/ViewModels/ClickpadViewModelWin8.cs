@@ -3073,7 +3073,7 @@ namespace Welberex.ElroLio.ViewModels
                                 LaunchActionSelections.RemoveAt(LaunchActionSelections.Count - 1);
                             }
                             m_bQuickLaunchItemsUpdated = true;
-                            m_touchpadGestureSettings.iMultiFingerPressAssignment = (int)LaunchActionType.ShowMyComputer;
+                            m_touchpadGestureSettings.iMultiFingerPressAssignment = (int)LaunchActionType.MinimizeAll;
                             m_bMultiFingerGestureQuickLaunchChangedRefCount = true;
                         }
                     }
