@@ -206,6 +206,10 @@ namespace Welberex.ElroLio.ViewModels
             {
                 m_buttonsView.RightButtonItemComboBox.SelectionChanged += OnSelectedRButtonComboBoxItemChanged;
             }
+            if(m_buttonsView.MiddleButtonItemComboBox!=null)
+            {
+                m_buttonsView.MiddleButtonItemComboBox.SelectionChanged += OnSelectedMButtonComboBoxItemChanged;
+            }
             if (m_multiFingerTouchGesturesView.QuickLaunchComboBox != null)
             {
                 m_multiFingerTouchGesturesView.QuickLaunchComboBox.SelectionChanged += OnSelectedComboBoxItemChanged;

@@ -1,0 +1,65 @@
+// Code-behind of BasicView.xaml (ClickpadViews71); its bindings go to ClickpadViewModel71.
+using Welberex.ElroLio.Library.Domain;
+using Welberex.ElroLio.Library.Utility.Transitions;
+using Welberex.ElroLio.Models;
+using Welberex.ElroLio.ViewModels;
+
+using System;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Welberex.ElroLio.Views.ClickpadViews71
+{
+	//----------------------------------------------------------
+	//
+	// class BasicView
+	//
+	// Windows 7 2013 clickpad module's basic screen: the page tabs,
+	// the pages and the Save, Cancel and Default buttons.
+	//----------------------------------------------------------
+	public partial class BasicView : UserControl
+	{
+		//----------------------------------------------------------
+		// C'tor
+		//----------------------------------------------------------
+		public BasicView()
+		{
+			InitializeComponent();
+
+			m_pageLoader = new VisualTreePerfHelper(_transition);
+
+			DataContextChanged += OnDataContextChanged;
+		}
+
+		//----------------------------------------------------------
+		// Event handler for 'DataContextChanged'.
+		//----------------------------------------------------------
+		void OnDataContextChanged( object sender, DependencyPropertyChangedEventArgs e )
+		{
+			m_viewModel = (ClickpadViewModel71)DataContext;
+			m_viewModel.TransitionSubScreen += OnTransitionSubScreen;
+
+			_transition.Content = m_pageLoader.CacheVisual(m_viewModel.CurrentView);
+		}
+
+		//----------------------------------------------------------
+		// Slide from one setting page to another.
+		//----------------------------------------------------------
+		void OnTransitionSubScreen(object sender, EventArgs<TransitionEventArgs> e)
+		{
+			m_translateTransition.StartPoint = e.Data.LeftToRight ? new Point(-1, 0) : new Point(1, 0);
+
+			_transition.Transition = m_translateTransition;
+			_transition.Content = m_pageLoader.CacheVisual(e.Data.View);
+		}
+
+		// Effect for sliding the 'UserControl'.
+		readonly TranslateTransition m_translateTransition = new TranslateTransition() { Duration = new Duration( TimeSpan.FromMilliseconds(400) ) };
+
+		// The 'ViewModel' object.
+		ClickpadViewModel71 m_viewModel;
+
+		// Member of class 'VisualTreePerfHelper'
+		readonly VisualTreePerfHelper m_pageLoader;
+	}
+}
