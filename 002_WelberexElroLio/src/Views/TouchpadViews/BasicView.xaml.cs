@@ -12,7 +12,7 @@ namespace Welberex.ElroLio.Views.TouchpadViews
     {
         private readonly VisualTreePerfHelper m_pageLoader;
         private readonly TranslateTransition m_translateTransition;
-        private TouchpadViewModel m_viewModel;
+        private ClickpadViewModel m_viewModel;
 
         public BasicView()
         {
@@ -24,7 +24,7 @@ namespace Welberex.ElroLio.Views.TouchpadViews
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            m_viewModel = (TouchpadViewModel)DataContext;
+            m_viewModel = (ClickpadViewModel)DataContext;
             m_viewModel.TransitionSubScreen += OnTransitionSubScreen;
             _transition.Content = m_pageLoader.CacheVisual(m_viewModel.CurrentView);
         }
