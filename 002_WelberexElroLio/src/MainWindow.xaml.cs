@@ -1,8 +1,9 @@
 /*
  * The main window: borderless, with the ValleLor header on top that closes, minimizes and moves it.
  * Where desktop composition is on, glass covers the whole window; it follows composition as it is
- * turned off and on. The body shows the pages of the ValleLor part as tabs, each under its name
- * with its view bound to its view model; Apply and Default act on the selected page.
+ * turned off and on. The body shows the device list, which holds the pages of each pointing
+ * device, and beside it the pages of the ValleLor part as tabs, each under its name with its view
+ * bound to its view model; Apply and Default act on the selected one of those.
  */
 using System;
 using System.Windows;
@@ -100,6 +101,9 @@ namespace Welberex.ElroLio
         //----------------------------------------------------------
         void OnPageSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // The device pages have buttons of their own.
+            pageButtons.Visibility = SelectedPage == null ? Visibility.Collapsed : Visibility.Visible;
+
             foreach (object item in e.RemovedItems)
             {
                 TabItem page = item as TabItem;
