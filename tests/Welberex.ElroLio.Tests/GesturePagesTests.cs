@@ -81,11 +81,16 @@ namespace Welberex.ElroLio.Tests
         }
 
         [Fact]
-        public void EdgePage_TopSwitchReadsOnOnlyWithTheBottomEdge()
+        public void EdgePage_TopSwitchReadsOnOnlyWithTheBottomEdgeAndTurnsBothOn()
         {
             Set(DeviceProperty.DP_MultiFingerGestures, AllEdges & ~(int)DPMultiFingerGestureFlags.FLAG_ZONE_BOTTOMEDGE);
+            var page = new MetroUIGestureViewModel();
+            Assert.False(page.IsTopEdgeSwipeOn);
 
-            Assert.False(new MetroUIGestureViewModel().IsTopEdgeSwipeOn);
+            page.IsTopEdgeSwipeOn = true;
+            Apply(page);
+
+            Assert.Equal(AllEdges, Get(DeviceProperty.DP_MultiFingerGestures));
         }
 
         [Fact]
