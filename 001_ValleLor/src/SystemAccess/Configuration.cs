@@ -15,7 +15,6 @@ using System.Runtime.InteropServices;
 using ValleLor.Models;
 using System.Security.AccessControl;
 using Welberex.ElroLio.Models;
-using TouchpadButton = Welberex.ElroLio.Models.TouchpadButton;
 using TouchpadGestureSettings = Welberex.ElroLio.Models.TouchpadGestureSettings;
 
 namespace Welberex.ElroLio.SystemAccess
