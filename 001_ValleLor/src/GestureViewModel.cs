@@ -208,6 +208,21 @@ namespace ValleLor
             m_touchpadSettings.b4FingerSwipeDown = touchpadGesture.b4FingerSwipeDown;
             m_touchpadSettings.b4FingerSwipeLR = touchpadGesture.b4FingerSwipeLR;
             m_touchpadSettings.iMultiFingerGesture = touchpadGesture.iMultiFingerGesture;
+            // The other fields the save compares, so that a refresh from the device leaves none of
+            // them as it was loaded.
+            m_touchpadSettings.bGesturesEnabled = touchpadGesture.bGesturesEnabled;
+            m_touchpadSettings.bInertialPanScrollEnabled = touchpadGesture.bInertialPanScrollEnabled;
+            m_touchpadSettings.iGestures = touchpadGesture.iGestures;
+            m_touchpadSettings.bFlickOn = touchpadGesture.bFlickOn;
+            m_touchpadSettings.bQuickLaunchOn = touchpadGesture.bQuickLaunchOn;
+            m_touchpadSettings.dPanScrollSpeed = touchpadGesture.dPanScrollSpeed;
+            m_touchpadSettings.b2FScrollReversed = touchpadGesture.b2FScrollReversed;
+            m_touchpadSettings.iMultiFingerTapFlags = touchpadGesture.iMultiFingerTapFlags;
+            m_touchpadSettings.b3FingerTap = touchpadGesture.b3FingerTap;
+            m_touchpadSettings.b4FingerTap = touchpadGesture.b4FingerTap;
+            m_touchpadSettings.bLeftEdgeSwipeOn = touchpadGesture.bLeftEdgeSwipeOn;
+            m_touchpadSettings.bRightEdgeSwipeOn = touchpadGesture.bRightEdgeSwipeOn;
+            m_touchpadSettings.bTopEdgeSwipeOn = touchpadGesture.bTopEdgeSwipeOn;
         }
 
         /// <summary>

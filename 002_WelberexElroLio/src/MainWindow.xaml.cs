@@ -82,27 +82,43 @@ namespace Welberex.ElroLio
         //----------------------------------------------------------
         void OnDefault(object sender, RoutedEventArgs e)
         {
+            RefreshSelectedPage(true);
+        }
+
+        //----------------------------------------------------------
+        // Shows on the selected page the device defaults, or what the device holds now.
+        //----------------------------------------------------------
+        void RefreshSelectedPage(bool bDefaults)
+        {
             IPageViewModel page = SelectedPage;
             GestureViewModel gestures = page as GestureViewModel;
             if (gestures != null)
             {
-                gestures.RefreshGestureSettings(Configuration.Instance.GetDefaultTouchpadGestureSettings());
+                gestures.RefreshGestureSettings(bDefaults ? Configuration.Instance.GetDefaultTouchpadGestureSettings() : Configuration.Instance.GetTouchpadGestureSettings());
             }
 
             MetroUIGestureViewModel edgeSwipes = page as MetroUIGestureViewModel;
             if (edgeSwipes != null)
             {
-                edgeSwipes.RefreshGestureSettings(Configuration.Instance.GetDefaultTouchpadMetroUIGestureSettings());
+                edgeSwipes.RefreshGestureSettings(bDefaults ? Configuration.Instance.GetDefaultTouchpadMetroUIGestureSettings() : Configuration.Instance.GetTouchpadMetroUIGestureSettings());
             }
         }
 
         //----------------------------------------------------------
-        // The gesture page's demo clip stops when the page is left and when the window closes.
+        // A selected page shows what the device holds now, as other pages may have saved since it
+        // was loaded, so that Apply writes only what is changed on it. The gesture page's demo
+        // clip stops when the page is left and when the window closes.
         //----------------------------------------------------------
         void OnPageSelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // The device pages have buttons of their own.
             pageButtons.Visibility = SelectedPage == null ? Visibility.Collapsed : Visibility.Visible;
+
+            // Lists inside the pages raise this event too; only a tab of this control is refreshed.
+            if (e.AddedItems.Contains(pages.SelectedItem))
+            {
+                RefreshSelectedPage(false);
+            }
 
             foreach (object item in e.RemovedItems)
             {

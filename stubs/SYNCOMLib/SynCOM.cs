@@ -201,7 +201,6 @@ namespace SYNCOMLib
                 { DeviceProperty.DP_VerticalScrollRegionWidth, 600 },
                 { DeviceProperty.DP_HorizontalScrollRegionHeight, 450 },
                 { DeviceProperty.DP_LeftSliderRegionWidth, 600 },
-                { DeviceProperty.DP_LeftSliderConfig, 1 },
             }),
             new SimulatedDevice(2, SynConnectionType.SE_ConnectionPS2, SynDeviceType.SE_DeviceIBMCompatibleStick, new Dictionary<DeviceProperty, int>
             {

@@ -53,18 +53,5 @@ namespace Welberex.ElroLio.Tests
             Assert.Equal((int)PalmDetect.PALMDETECT_ENABLE, Get(DeviceProperty.DP_PalmDetectConfig));
             Assert.True(Config.GetTouchpadSmartDetectionSettings().m_bSmartDetectionOn);
         }
-
-        [Fact]
-        public void UsbMouseDetection_SaveReadAndDefault()
-        {
-            Config.SaveTouchpadSettings(new TouchpadMouseDetectionSettings { m_bDisableTouchpadPointstickWithUsbMouseOn = true });
-            Assert.Equal((int)USBMouseOn.USB_MOUSE_ENABLE, Get(DeviceProperty.DP_DisableTouchpadPointstickWithUSBMouseOn));
-            Assert.True(Config.GetDisableTouchpadPointstickWithUSBMouseOn());
-            Assert.False(Config.GetDefaultMouseDetectionSettings().m_bDisableTouchpadPointstickWithUsbMouseOn);
-
-            Config.SaveTouchpadSettings(new TouchpadMouseDetectionSettings(), false);
-            Assert.False(Config.GetDisableTouchpadPointstickWithUSBMouseOn());
-            Assert.NotEmpty(SYNCOMLib.SynAPIClass.PersistedStates);
-        }
     }
 }

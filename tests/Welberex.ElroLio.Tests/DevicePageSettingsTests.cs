@@ -103,15 +103,33 @@ namespace Welberex.ElroLio.Tests
         }
 
         [Fact]
+        public void Buttons_SaveLeavesTheTapsAsTheGestureSaveWroteThem()
+        {
+            TouchpadButton buttons = Config.GetTouchpadButtonSettings();
+            TouchpadGestureSettings gestures = Config.GetTouchpadGestureSettings();
+            gestures.b4FingerTap = false;
+            Config.SaveTouchpadSettings(gestures);
+
+            // Cancel on the buttons page reads the settings again; the page's model is the old one.
+            Config.GetTouchpadButtonSettings();
+            buttons.bDisableNavigationInButtonZoneOn = true;
+            Config.SaveTouchpadSettings(buttons);
+
+            Assert.Equal((int)DPMultiFingerTapFlags.FLAG_3FINGER_TAP, Get(DeviceProperty.DP_MultiFingerTapFlags));
+        }
+
+        [Fact]
         public void Gestures_SaveWritesEdgesTapsScrollDirectionAndThreeFingerPress()
         {
             TouchpadGestureSettings gestures = Config.GetTouchpadGestureSettings();
             Assert.True(gestures.bTopEdgeSwipeOn && gestures.bLeftEdgeSwipeOn && gestures.bRightEdgeSwipeOn);
             Assert.True(gestures.b3FingerTap && gestures.b4FingerTap && gestures.b4FingerSwipeLREnabled);
+            // The pages show the box "Reverse scrolling direction" as !b2FScrollReversed: unticked on a pad that scrolls normally.
+            Assert.True(gestures.b2FScrollReversed);
 
             gestures.bTopEdgeSwipeOn = false;
             gestures.bRightEdgeSwipeOn = false;
-            gestures.b2FScrollReversed = true;
+            gestures.b2FScrollReversed = false;
             gestures.b4FingerTap = false;
             gestures.iMultiFingerPressAssignment = (int)LaunchActionType.Run;
             gestures.sMultiFingerPressExePathString = @"C:\app.exe";
@@ -126,7 +144,7 @@ namespace Welberex.ElroLio.Tests
             TouchpadGestureSettings read = Config.GetTouchpadGestureSettings();
             Assert.Equal((int)LaunchActionType.Run, read.iMultiFingerPressAssignment);
             Assert.False(read.bTopEdgeSwipeOn);
-            Assert.True(read.b2FScrollReversed);
+            Assert.False(read.b2FScrollReversed);
         }
 
         [Fact]

@@ -69,6 +69,22 @@ namespace Welberex.ElroLio.Tests
         }
 
         [Fact]
+        public void GesturePage_RefreshedOnSelectionKeepsWhatAnotherPageSavedSince()
+        {
+            var page = new GestureViewModel();
+            var sensitivity = Config.GetTouchpadSensitivitySettings();
+            sensitivity.bDragLock = true;
+            Config.SaveTouchpadSettings(sensitivity);
+
+            // MainWindow refreshes a selected tab from the device.
+            page.RefreshGestureSettings(Config.GetTouchpadGestureSettings());
+            page.Is1FActivateOn = false;
+            Apply(page);
+
+            Assert.Equal(Select | (int)(DP1FGestures.FLAG_ACTIVATE | DP1FGestures.FLAG_DRAGLOCK), Get(DeviceProperty.DP_1FGestures));
+        }
+
+        [Fact]
         public void EdgePage_ShowsWhatTheDeviceHolds()
         {
             Set(DeviceProperty.DP_MultiFingerGestures, AllEdges & ~(int)DPMultiFingerGestureFlags.FLAG_ZONE_LEFTEDGE);

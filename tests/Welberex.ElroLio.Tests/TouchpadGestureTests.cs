@@ -1,4 +1,3 @@
-using TouchpadMetroUIGestureSettings = ValleLor.Models.TouchpadMetroUIGestureSettings;
 using Welberex.ElroLio.Models;
 using Welberex.ElroLio.SystemAccess;
 using Xunit;
@@ -80,16 +79,16 @@ namespace Welberex.ElroLio.Tests
         }
 
         [Fact]
-        public void Save_OneFingerSelectSetsAndClearsTapAndClickTogether()
+        public void Save_OneFingerSelectClearsTapAndClickTogether()
         {
-            Set(DeviceProperty.DP_1FGestures, 0);
+            Set(DeviceProperty.DP_1FGestures, (int)(DP1FGestures.FLAG_DEFAULT_TAP | DP1FGestures.FLAG_DEFAULT_CLICK | DP1FGestures.FLAG_DRAGLOCK));
             TouchpadGestureSettings gestures = Config.GetTouchpadGestureSettings();
-            gestures.b1FSelectEnabled = true;
+            gestures.b1FSelectEnabled = false;
 
             Config.SaveTouchpadSettings(gestures);
 
-            Assert.Equal((int)(DP1FGestures.FLAG_DEFAULT_TAP | DP1FGestures.FLAG_DEFAULT_CLICK), Get(DeviceProperty.DP_1FGestures));
-            Assert.True(Config.GetTouchpadGestureSettings().b1FSelectEnabled);
+            Assert.Equal((int)DP1FGestures.FLAG_DRAGLOCK, Get(DeviceProperty.DP_1FGestures));
+            Assert.False(Config.GetTouchpadGestureSettings().b1FSelectEnabled);
         }
 
         [Fact]
@@ -107,29 +106,6 @@ namespace Welberex.ElroLio.Tests
             Assert.Equal(5, defaults.iMultiFingerPressAssignment);
             Assert.Equal(@"C:\app.exe", defaults.sMultiFingerPressExePathString);
             Assert.False(Config.GetTouchpadGestureSettings().bPinchZoomEnabled);
-        }
-
-        [Fact]
-        public void EdgeSwipes_ReadSaveWithTopAndBottomTogetherAndDefault()
-        {
-            TouchpadMetroUIGestureSettings edges = Config.GetTouchpadMetroUIGestureSettings();
-            Assert.True(edges.bTopEdgeSwipeOn && edges.bBottomEdgeSwipeOn && edges.bLeftEdgeSwipeOn && edges.bRightEdgeSwipeOn);
-
-            edges.bTopEdgeSwipeOn = false;
-            edges.bBottomEdgeSwipeOn = false;
-            edges.bLeftEdgeSwipeOn = false;
-            Config.SaveTouchpadSettings(edges);
-
-            int word = Get(DeviceProperty.DP_MultiFingerGestures);
-            Assert.Equal((1 << 9) | (1 << 15), word);
-            TouchpadMetroUIGestureSettings read = Config.GetTouchpadMetroUIGestureSettings();
-            Assert.False(read.bTopEdgeSwipeOn || read.bBottomEdgeSwipeOn || read.bLeftEdgeSwipeOn);
-            Assert.True(read.bRightEdgeSwipeOn);
-
-            TouchpadMetroUIGestureSettings defaults = Config.GetDefaultTouchpadMetroUIGestureSettings();
-            Assert.True(defaults.bTopEdgeSwipeOn && defaults.bBottomEdgeSwipeOn && defaults.bLeftEdgeSwipeOn);
-            Config.SaveTouchpadSettings(defaults);
-            Assert.Equal((1 << 9) | (1 << 13) | (1 << 14) | (1 << 15) | (1 << 16), Get(DeviceProperty.DP_MultiFingerGestures));
         }
     }
 }

@@ -3,7 +3,7 @@
  * choices in the current-user and local-machine registry. The private constructor runs once
  * through Instance: it initializes the API, finds a USB touchpad handle, binds the device object,
  * reads its capability flags, and builds the per-device registry paths from the driver's short
- * name. Each settings group follows one cycle. A Get method selects the touchpad, reads properties
+ * name. Each settings group follows one cycle. A Get method selects its device, reads properties
  * into a new object and copies it into the matching Current snapshot. The caller edits that
  * object, and a Save overload writes only fields differing from the snapshot, optionally calling
  * PersistState.
@@ -131,7 +131,7 @@ namespace Welberex.ElroLio.SystemAccess
         private readonly SYNCOMLib.SynAPIClass m_synAPI;
         /// <summary>
         /// Every property read and write goes through this object after SelectDevice picks the
-        /// touchpad handle. It is null only when the constructor failed before CreateTouchpadDevice
+        /// handle of the touchpad, or of the pointstick for the pointstick members. It is null only when the constructor failed before CreateTouchpadDevice
         /// ran; the property helpers then return -1 or false instead of throwing.
         /// </summary>
         private SYNCOMLib.SynDeviceClass m_synDevice;
@@ -141,7 +141,7 @@ namespace Welberex.ElroLio.SystemAccess
         /// </summary>
         private int m_iCapabilities;
         /// <summary>
-        /// Handle passed to every SelectDevice call. It stays -1 when no USB touchpad is found and
+        /// Handle passed to SelectDevice by the touchpad members. It stays -1 when no USB touchpad is found and
         /// is reset to -1 if device creation throws.
         /// </summary>
         private int m_iTouchpad = -1;  // Indicates the touchpad the current running system has detected
@@ -477,8 +477,8 @@ namespace Welberex.ElroLio.SystemAccess
         /// <param name="iDevice">Handle to the device.</param>
         private void SelectDevice(int iDevice)
         {
-            // Every public and internal reader and writer calls this first with m_iTouchpad, so
-            // property calls hit the touchpad. A null device object makes the call throw, and that
+            // Every public and internal reader and writer calls this first, with m_iTouchpad or, for
+            // the pointstick, m_iPointstick, so property calls hit that device. A null device object makes the call throw, and that
             // is logged here.
             try
             {
@@ -1134,7 +1134,6 @@ namespace Welberex.ElroLio.SystemAccess
             // Two-finger click is on while the two-finger press opens the shortcut menu.
             currentTouchpadButton.iTwoFingerClickActionAssignment = GetProperty(m_synDevice, (int)DeviceProperty.DP_2FingerClickAction);
             currentTouchpadButton.bTwoFingerClickShortcut = currentTouchpadButton.iTwoFingerClickActionAssignment == (int)ClickActionType.ShortcutMenu;
-            currentTouchpadButton.iMultiFingerTapFlags = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
             currentTouchpadButton.bDisableNavigationInButtonZoneOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DisableNavigationInButtonZone));
 
             // Force doubleclick speed to read from OS because Taskbar Utilityc changes it.
@@ -1188,7 +1187,6 @@ namespace Welberex.ElroLio.SystemAccess
             CurrentTouchpadButton.bRightHanded = touchpadButton.bRightHanded;
             CurrentTouchpadButton.iTwoFingerClickActionAssignment = touchpadButton.iTwoFingerClickActionAssignment;
             CurrentTouchpadButton.bTwoFingerClickShortcut = touchpadButton.bTwoFingerClickShortcut;
-            CurrentTouchpadButton.iMultiFingerTapFlags = touchpadButton.iMultiFingerTapFlags;
             CurrentTouchpadButton.bDisableNavigationInButtonZoneOn = touchpadButton.bDisableNavigationInButtonZoneOn;
         }
 
@@ -1220,7 +1218,6 @@ namespace Welberex.ElroLio.SystemAccess
             touchpadButton.bRightHanded = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ReverseScrollingPanningEnable));
             touchpadButton.iTwoFingerClickActionAssignment = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_2FingerClickAction);
             touchpadButton.bTwoFingerClickShortcut = touchpadButton.iTwoFingerClickActionAssignment == (int)ClickActionType.ShortcutMenu;
-            touchpadButton.iMultiFingerTapFlags = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
             touchpadButton.bDisableNavigationInButtonZoneOn = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_DisableNavigationInButtonZone));
 
             // In Taskbar Utility English-US locale, doubleclick speed = 1100 - m_dDoubleClickSpeed
@@ -1318,15 +1315,6 @@ namespace Welberex.ElroLio.SystemAccess
                 {
                     CurrentTouchpadButton.bTwoFingerClickShortcut = touchpadButtonSettings.bTwoFingerClickShortcut;
                     CurrentTouchpadButton.iTwoFingerClickActionAssignment = touchpadButtonSettings.iTwoFingerClickActionAssignment;
-                }
-            }
-
-            if (touchpadButtonSettings.iMultiFingerTapFlags != CurrentTouchpadButton.iMultiFingerTapFlags)
-            {
-                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags, touchpadButtonSettings.iMultiFingerTapFlags);
-                if (bResult)
-                {
-                    CurrentTouchpadButton.iMultiFingerTapFlags = touchpadButtonSettings.iMultiFingerTapFlags;
                 }
             }
 
@@ -1598,7 +1586,9 @@ namespace Welberex.ElroLio.SystemAccess
             // DP_MultiFingerGestures & FLAG_ENABLE_2F_OR_MORE_PRESS (bit 9) - 2-Finger Press On if 1
             currentTouchpadGestureSettings.b2FPopupEnabled = Conversion.GetFlagValue(currentTouchpadGestureSettings.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ENABLE_2F_OR_MORE_PRESS);
 
-            currentTouchpadGestureSettings.b2FScrollReversed = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse));
+            // DP_2FScrollReverse - the pad scrolls reversed if 1. The pages show b2FScrollReversed negated
+            // as "Reverse scrolling direction", so it holds the inverse of the flag.
+            currentTouchpadGestureSettings.b2FScrollReversed = !Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse));
             currentTouchpadGestureSettings.iMultiFingerTapFlags = GetProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
             currentTouchpadGestureSettings.b4FingerSwipeLREnabled = Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_4FingerSwipeLRSupported));
             SetTapAndEdgeSwipes(currentTouchpadGestureSettings);
@@ -1617,8 +1607,8 @@ namespace Welberex.ElroLio.SystemAccess
         /// <param name="touchpadGesture"></param>
         private void SetCurrentTouchpadGesture(TouchpadGestureSettings touchpadGesture)
         {
-            // Copies the raw flag words along with the booleans. The save compares only the
-            // booleans and the scroll speed.
+            // Copies the raw flag words along with the booleans. The save compares the booleans,
+            // the scroll speed, the three-finger press action and path and the tap flags.
             CurrentTouchpadGestureSettings.bGesturesEnabled = touchpadGesture.bGesturesEnabled;
             CurrentTouchpadGestureSettings.bFlickOn = touchpadGesture.bFlickOn;
             CurrentTouchpadGestureSettings.bInertialPanScrollEnabled = touchpadGesture.bInertialPanScrollEnabled;
@@ -1784,7 +1774,7 @@ namespace Welberex.ElroLio.SystemAccess
             // Two-Finger Press Enabled
             touchpadGesture.b2FPopupEnabled = Conversion.GetFlagValue(touchpadGesture.iMultiFingerGesture, (int)DPMultiFingerGestureFlags.FLAG_ENABLE_2F_OR_MORE_PRESS);
 
-            touchpadGesture.b2FScrollReversed = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse));
+            touchpadGesture.b2FScrollReversed = !Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse));
             touchpadGesture.iMultiFingerTapFlags = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_MultiFingerTapFlags);
             // A capability of the pad, which has no default of its own.
             touchpadGesture.b4FingerSwipeLREnabled = Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_4FingerSwipeLRSupported));
@@ -2060,7 +2050,7 @@ namespace Welberex.ElroLio.SystemAccess
             // 2-Finger Scroll Reversed
             if (touchpadGestureSettings.b2FScrollReversed != CurrentTouchpadGestureSettings.b2FScrollReversed)
             {
-                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse, Conversion.ToInt(touchpadGestureSettings.b2FScrollReversed));
+                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_2FScrollReverse, Conversion.ToInt(!touchpadGestureSettings.b2FScrollReversed));
                 if (bResult)
                 {
                     CurrentTouchpadGestureSettings.b2FScrollReversed = touchpadGestureSettings.b2FScrollReversed;
@@ -2648,7 +2638,6 @@ namespace Welberex.ElroLio.SystemAccess
             currentTouchpadScrollAndZoom.bCircularScrollingOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_ChiralScrolling));
             currentTouchpadScrollAndZoom.dScrollSpeed = GetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollSpeed);
             currentTouchpadScrollAndZoom.iHorizontalScrollRegionHeight = GetProperty(m_synDevice, (int)DeviceProperty.DP_HorizontalScrollRegionHeight);
-            currentTouchpadScrollAndZoom.iLeftSliderConfig = GetProperty(m_synDevice, (int)DeviceProperty.DP_LeftSliderConfig);
             SetScrollRegionDefaults(currentTouchpadScrollAndZoom);
             SetScrollAndZoomSwitches(currentTouchpadScrollAndZoom, GetProperty(m_synDevice, (int)DeviceProperty.DP_VerticalScrollRegionWidth));
 
@@ -2670,7 +2659,6 @@ namespace Welberex.ElroLio.SystemAccess
             touchpadScrollAndZoom.bCircularScrollingOn = Conversion.ToBool(GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_ChiralScrolling));
             touchpadScrollAndZoom.dScrollSpeed = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_VerticalScrollSpeed);
             touchpadScrollAndZoom.iHorizontalScrollRegionHeight = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_HorizontalScrollRegionHeight);
-            touchpadScrollAndZoom.iLeftSliderConfig = GetPropertyDefault(m_synDevice, (int)DeviceProperty.DP_LeftSliderConfig);
             SetScrollRegionDefaults(touchpadScrollAndZoom);
             SetScrollAndZoomSwitches(touchpadScrollAndZoom, touchpadScrollAndZoom.iDefaultVerticalScrollRegionWidth);
 
@@ -2722,7 +2710,6 @@ namespace Welberex.ElroLio.SystemAccess
             CurrentTouchpadScrollAndZoom.iVerticalScrollingFlags = touchpadScrollAndZoom.iVerticalScrollingFlags;
             CurrentTouchpadScrollAndZoom.iSliderZoneConfigFlagsEx = touchpadScrollAndZoom.iSliderZoneConfigFlagsEx;
             CurrentTouchpadScrollAndZoom.iHorizontalScrollRegionHeight = touchpadScrollAndZoom.iHorizontalScrollRegionHeight;
-            CurrentTouchpadScrollAndZoom.iLeftSliderConfig = touchpadScrollAndZoom.iLeftSliderConfig;
         }
 
         /// <summary>
@@ -2825,15 +2812,6 @@ namespace Welberex.ElroLio.SystemAccess
                 {
                     CurrentTouchpadScrollAndZoom.ZoneSize = touchpadScrollAndZoom.ZoneSize;
                     CurrentTouchpadScrollAndZoom.iHorizontalScrollRegionHeight = touchpadScrollAndZoom.iHorizontalScrollRegionHeight;
-                }
-            }
-
-            if (touchpadScrollAndZoom.iLeftSliderConfig != CurrentTouchpadScrollAndZoom.iLeftSliderConfig)
-            {
-                bool bResult = SetProperty(m_synDevice, (int)DeviceProperty.DP_LeftSliderConfig, touchpadScrollAndZoom.iLeftSliderConfig);
-                if (bResult)
-                {
-                    CurrentTouchpadScrollAndZoom.iLeftSliderConfig = touchpadScrollAndZoom.iLeftSliderConfig;
                 }
             }
 

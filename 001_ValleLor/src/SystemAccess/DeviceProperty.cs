@@ -75,7 +75,6 @@ namespace Welberex.ElroLio.SystemAccess
         DP_4FingerSwipeLRSupported,
         DP_SliderZoneConfigFlagsEx,
         DP_LeftSliderRegionWidth,
-        DP_LeftSliderConfig,
     }
 
     public enum APIProperty

@@ -2752,6 +2752,10 @@ namespace Welberex.ElroLio.ViewModels
             {
                 m_buttonsView.RightButtonItemComboBox.SelectionChanged += OnSelectedRButtonComboBoxItemChanged;                          
             }
+            if (m_buttonsView.MiddleButtonItemComboBox != null)
+            {
+                m_buttonsView.MiddleButtonItemComboBox.SelectionChanged += OnSelectedComboBoxItemChanged;
+            }
             if (m_multiFingerTouchGesturesView.QuickLaunchComboBox != null)
             {
                 m_multiFingerTouchGesturesView.QuickLaunchComboBox.SelectionChanged += OnSelectedComboBoxItemChanged;
