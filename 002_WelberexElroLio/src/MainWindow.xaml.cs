@@ -138,8 +138,9 @@ namespace Welberex.ElroLio
 
         //----------------------------------------------------------
         // The window has its handle from here on. Its DWM events are looked up by the window
-        // before any glass call looks them up by handle: only events made from the window can
-        // hook it (AddHandlers), and the first lookup decides which kind the window gets.
+        // before any glass call looks them up by handle: the first lookup decides which kind the
+        // window gets, and only events made from the window hook it (AddHandlers) with the glass
+        // made from the window.
         //----------------------------------------------------------
         protected override void OnSourceInitialized(EventArgs e)
         {

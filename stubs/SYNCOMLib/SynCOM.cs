@@ -1,7 +1,7 @@
 /*
  * STAND-IN for the touchpad driver's SynCOM library (a device; the real library comes with the
  * driver and is not rebuilt here). It simulates one machine, shared by every instance as a driver
- * is: a USB touchpad and a PS/2 pointstick, each with a handle, a connection and device type, and
+ * is: a PS/2 touchpad and a PS/2 pointstick, each with a handle, a connection and device type, and
  * a property table that starts from the device's defaults. Only the members Configuration calls
  * are here; PersistState and SetZoneAction record what they are given.
  */
@@ -130,7 +130,7 @@ namespace SYNCOMLib
 
         internal static readonly List<SimulatedDevice> All = new List<SimulatedDevice>
         {
-            new SimulatedDevice(1, SynConnectionType.SE_ConnectionUSB, SynDeviceType.SE_DeviceTouchPad, new Dictionary<DeviceProperty, int>
+            new SimulatedDevice(1, SynConnectionType.SE_ConnectionPS2, SynDeviceType.SE_DeviceTouchPad, new Dictionary<DeviceProperty, int>
             {
                 // A multi-finger clickpad in omni mode, 6000 x 4000, left and right button zones
                 // along the bottom edge.

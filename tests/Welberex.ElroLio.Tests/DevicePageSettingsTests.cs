@@ -235,7 +235,8 @@ namespace Welberex.ElroLio.Tests
         {
             Assert.True(Config.IsDeviceStatusOn());
             Assert.False(Config.IsImageSensor());
-            Assert.False(Config.IsPS2Device());
+            // The touchpad is on PS/2, not USB, and is still found.
+            Assert.True(Config.IsPS2Device());
             Assert.False(Config.IsWin7UI2013());
 
             foreach (string option in new[] { "Win7UI2013", "Win8TouchpadUIWithScrollZoom", "TouchpadUIWithZigzagGesture", "TouchpadUITopEdgeSwipeGesture",

@@ -126,12 +126,16 @@ namespace ValleLor.Library
                             try
                             {
                                 // If this assignment throws IOException, the inner catch
-                                // substitutes en-US, so the parent walk happens only when that
-                                // also throws.
+                                // hands it to the parent walk while the culture has a parent
+                                // language, and substitutes en-US only at a neutral culture.
                                 stringResources.Source = new Uri(pathToResourceXaml + uiCulture.Name + ".xaml", UriKind.Relative);
                             }
                             catch (IOException ioe)
                             {
+                                if (uiCulture.Parent != CultureInfo.InvariantCulture)
+                                {
+                                    throw;
+                                }
                                 //Resourse either with such culture name nor with its part exist 
                                 //then load LoadInvariantResources() //en
                                 stringResources.Source = new Uri(pathToResourceXaml + "en-US.xaml", UriKind.Relative);
@@ -141,8 +145,8 @@ namespace ValleLor.Library
                         }
                         catch (IOException ioe)
                         {
-                            // Both files failed: step to the parent culture, e.g. fr-CA to fr, and
-                            // retry the pair.
+                            // The regional file is missing: step to the parent culture, e.g.
+                            // fr-CA to fr, and retry.
                             uiCulture = uiCulture.Parent;
                             continue;
                         }

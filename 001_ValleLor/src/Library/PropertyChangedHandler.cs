@@ -23,7 +23,8 @@ namespace ValleLor.Library
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (m_handlers.ContainsKey(e.PropertyName))
+            // A null name, like an empty one, stands for all properties and runs no callback.
+            if (e.PropertyName != null && m_handlers.ContainsKey(e.PropertyName))
             {
                 m_handlers[e.PropertyName].Invoke(sender, e);
             }

@@ -1,12 +1,12 @@
 /*
  * Drives one Welberex touchpad through the SynCOM and SynCTRL COM objects, and keeps related
  * choices in the current-user and local-machine registry. The private constructor runs once
- * through Instance: it initializes the API, finds a USB touchpad handle, binds the device object,
- * reads its capability flags, and builds the per-device registry paths from the driver's short
- * name. Each settings group follows one cycle. A Get method selects its device, reads properties
- * into a new object and copies it into the matching Current snapshot. The caller edits that
- * object, and a Save overload writes only fields differing from the snapshot, optionally calling
- * PersistState.
+ * through Instance: it initializes the API, finds a touchpad handle (USB first), binds the device
+ * object, reads its capability flags, and builds the per-device registry paths from the driver's
+ * short name. Each settings group follows one cycle. A Get method selects its device, reads
+ * properties into a new object and copies it into the matching Current snapshot. The caller edits
+ * that object, and a Save overload writes only fields differing from the snapshot, optionally
+ * calling PersistState.
  */
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
@@ -141,7 +141,7 @@ namespace Welberex.ElroLio.SystemAccess
         /// </summary>
         private int m_iCapabilities;
         /// <summary>
-        /// Handle passed to SelectDevice by the touchpad members. It stays -1 when no USB touchpad is found and
+        /// Handle passed to SelectDevice by the touchpad members. It stays -1 when no touchpad is found and
         /// is reset to -1 if device creation throws.
         /// </summary>
         private int m_iTouchpad = -1;  // Indicates the touchpad the current running system has detected
@@ -390,10 +390,11 @@ namespace Welberex.ElroLio.SystemAccess
                 }
                 finally
                 {
-                    // Whether the first lookup threw or left the handle at -1, the same lookup
-                    // runs once more. An exception from this second call reaches the outer catch.
+                    // Whether the first lookup threw or left the handle at -1, a touchpad on any
+                    // connection (PS/2, SMBus, I2C) is looked up next. An exception from this
+                    // second call reaches the outer catch.
                     if (iDevice == -1)
-                        m_synAPI.FindDevice((int)SYNCTRLLib.SynConnectionType.SE_ConnectionUSB, (int)SYNCTRLLib.SynDeviceType.SE_DeviceTouchPad, ref iDevice);
+                        m_synAPI.FindDevice((int)SYNCTRLLib.SynConnectionType.SE_ConnectionAny, (int)SYNCTRLLib.SynDeviceType.SE_DeviceTouchPad, ref iDevice);
                 }
 
                 // Device setup and capability checks run only with a real handle. Otherwise
@@ -974,6 +975,11 @@ namespace Welberex.ElroLio.SystemAccess
                 if (writableKey == null)
                 {
                     writableKey = parentKey.CreateSubKey(subKeyOrder[i]);
+                }
+                // Each level is closed once the next is open; HKEY_CURRENT_USER stays open.
+                if (i > 0)
+                {
+                    parentKey.Close();
                 }
                 parentKey = writableKey;
             }

@@ -119,6 +119,16 @@ namespace Welberex.ElroLio.Devices
             return base.ArrangeOverride(arrangeBounds);
         }
 
+        /// <summary>
+        /// Items added or removed before the selected one move it without a selection change, so
+        /// the previous index follows it here.
+        /// </summary>
+        protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            m_oldSelectedIndex = SelectedIndex;
+        }
+
         public DevicesListBox()
         {
             m_spotlightFadeIn = new DoubleAnimation(
@@ -268,10 +278,12 @@ namespace Welberex.ElroLio.Devices
                 // grow evenly.
                 if (!SkipSelectionAnimation)
                 {
-                    m_spotlight.BeginAnimation(
-                        OpacityProperty,
-                        m_spotlightFadeIn
-                    );
+                    // A later selection keeps the opacity dip started above, which ends at 1.
+                    if (m_oldSelectedIndex == -1)
+                        m_spotlight.BeginAnimation(
+                            OpacityProperty,
+                            m_spotlightFadeIn
+                        );
 
                     (selectedItem.Template.FindName("PART_ContentScaler", selectedItem) as ScaleTransform).BeginAnimation(ScaleTransform.ScaleXProperty, m_contentMover);
                     (selectedItem.Template.FindName("PART_ContentScaler", selectedItem) as ScaleTransform).BeginAnimation(ScaleTransform.ScaleYProperty, m_contentMover);

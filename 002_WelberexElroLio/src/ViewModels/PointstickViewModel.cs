@@ -184,14 +184,10 @@ namespace Welberex.ElroLio.ViewModels
                             SelectedLeftButtonItem = ClickActionLeftSelections[ClickActionLeftSelections.Count - 1];
                         }
                         // The user doesn't select the path but push the "Cancel" btn or "Close" btn.
-                        // So it should clear current selections and restore to the path that still preserves right now.
+                        // So it should clear current selections and restore to the path that still preserves right now:
+                        // the last item, which is the program entry when there is one.
                         else
                         {
-                            if (m_iClickLeftRightActionBaseCount < ClickActionLeftSelections.Count)
-                            {
-                                ++m_iLeftButtonChangedRefCount;
-                                ClickActionLeftSelections.RemoveAt(ClickActionLeftSelections.Count - 1);
-                            }
                             ClickActionItem currentAction = ClickActionLeftSelections[ClickActionLeftSelections.Count - 1];
                             ++m_iLeftButtonChangedRefCount;
                             ClickActionLeftSelections.RemoveAt(ClickActionLeftSelections.Count - 1);
@@ -273,14 +269,10 @@ namespace Welberex.ElroLio.ViewModels
                             SelectedMiddleButtonItem = ClickActionMiddleSelections[ClickActionMiddleSelections.Count - 1];
                         }
                         // The user doesn't select the path but push the "Cancel" btn or "Close" btn.
-                        // So it should clear current selections and restore to the path that still preserves right now.
+                        // So it should clear current selections and restore to the path that still preserves right now:
+                        // the last item, which is the program entry when there is one.
                         else
                         {
-                            if (m_iClickMiddleActionBaseCount < ClickActionMiddleSelections.Count)
-                            {
-                                ++m_iMiddleButtonChangedRefCount;
-                                ClickActionMiddleSelections.RemoveAt(ClickActionMiddleSelections.Count - 1);
-                            }
                             ClickActionItem currentAction = ClickActionMiddleSelections[ClickActionMiddleSelections.Count - 1];
                             ++m_iMiddleButtonChangedRefCount;
                             ClickActionMiddleSelections.RemoveAt(ClickActionMiddleSelections.Count - 1);
@@ -361,14 +353,10 @@ namespace Welberex.ElroLio.ViewModels
                             SelectedRightButtonItem = ClickActionRightSelections[ClickActionRightSelections.Count - 1];
                         }
                         // The user doesn't select the path but push the "Cancel" btn or "Close" btn.
-                        // So it should clear current selections and restore to the path that still preserves right now.
+                        // So it should clear current selections and restore to the path that still preserves right now:
+                        // the last item, which is the program entry when there is one.
                         else
                         {
-                            if (m_iClickLeftRightActionBaseCount < ClickActionRightSelections.Count)
-                            {
-                                ++m_iRightButtonChangedRefCount;
-                                ClickActionRightSelections.RemoveAt(ClickActionRightSelections.Count - 1);
-                            }
                             ClickActionItem currentAction = ClickActionRightSelections[ClickActionRightSelections.Count - 1];
                             ++m_iRightButtonChangedRefCount;
                             ClickActionRightSelections.RemoveAt(ClickActionRightSelections.Count - 1);

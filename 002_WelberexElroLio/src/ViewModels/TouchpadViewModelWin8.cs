@@ -600,6 +600,8 @@ namespace Welberex.ElroLio.ViewModels
                 catch (Exception e)
                 {
                     Logger.Write(string.Format("{0}({1})", e.Message, e.GetType().Name));
+                    bGetSettingsSucceed = false;
+                    System.Threading.Thread.Sleep(100);
                 }
 
             }while(!bGetSettingsSucceed);

@@ -13,7 +13,8 @@ namespace ValleLor.Library.Extensions
         /// <summary>
         /// The search starts at the element's logical Parent, so the element itself is never
         /// returned, and matching is by exact type. A parent that is not a FrameworkContentElement
-        /// hands the search to the visual tree, which begins at that parent's own parent.
+        /// is returned when it is a T, and otherwise hands the search to the visual tree, which
+        /// begins at that parent's own parent.
         /// </summary>
         public static T FindAncestorOrSelf<T>(this FrameworkContentElement dependencyObject) where T : DependencyObject
         {
@@ -21,7 +22,7 @@ namespace ValleLor.Library.Extensions
 
             if (parent == null && dependencyObject.Parent != null)
             {
-                return FindVisualAncestorOrSelf<T>(dependencyObject.Parent);
+                return dependencyObject.Parent as T ?? FindVisualAncestorOrSelf<T>(dependencyObject.Parent);
             }
 
             if (parent != null && parent.GetType() != typeof(T))

@@ -1,6 +1,6 @@
 /*
- * Adds the binding parameter, parsed as a double, to the bound double, so a value of 10.0 with
- * parameter "5" gives 15.0; ConvertBack always returns null.
+ * Adds the binding parameter, parsed as an invariant-culture double as markup writes it, to the
+ * bound double, so a value of 10.0 with parameter "5" gives 15.0; ConvertBack always returns null.
  */
 using System;
 using System.Windows.Data;
@@ -11,7 +11,7 @@ namespace Welberex.ElroLio.Library.Converters
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return (double)value + double.Parse(parameter.ToString());
+            return (double)value + double.Parse(parameter.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

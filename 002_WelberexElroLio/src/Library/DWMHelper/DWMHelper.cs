@@ -150,8 +150,8 @@ namespace Welberex.ElroLio.Library.DWMHelper
                     if (!m_lstHooks.ContainsKey(hwnd))
                     {
                         // The first lookup for a handle builds a hook from the root visual of the
-                        // HwndSource wrapping it, and later lookups return that same hook, so each
-                        // window is hooked at most once.
+                        // HwndSource wrapping it, and later lookups return that same hook until it
+                        // is released, so each window is hooked at most once at a time.
                         m_lstHooks[hwnd] = new WpfHookClass(HwndSource.FromHwnd(hwnd).RootVisual);
                     }
 
@@ -175,9 +175,11 @@ namespace Welberex.ElroLio.Library.DWMHelper
                 if (m_hwndSource != null)
                 {
                     // Clearing the reference makes a second call, such as ReleaseHandle after the
-                    // source was already disposed, do nothing.
+                    // source was already disposed, do nothing. The handle's entry goes too, so a
+                    // later AddHandlers, or a new window with the same handle, gets a new hook.
                     m_hwndSource.RemoveHook(WndProc);
                     m_hwndSource = null;
+                    m_lstHooks.Remove(m_hwnd);
                 }
             }
 
@@ -338,8 +340,8 @@ namespace Welberex.ElroLio.Library.DWMHelper
         /// <param name="visual">The visual.</param>
         internal EventsAttributes(Visual visual)
         {
-            // Only instances built from a visual keep m_wnd, and AddHandlers attaches a hook only
-            // when m_wnd is set.
+            // Only instances built from a visual keep m_wnd, which AddHandlers uses for the
+            // window's glass attributes.
             m_wnd = visual;
             m_hwnd = visual.GetWpfHwnd();
         }
@@ -571,12 +573,12 @@ namespace Welberex.ElroLio.Library.DWMHelper
                 return true;
             }
 
-            // The hit-test lParam packs screen x in the low 16 bits and y in the high 16 bits; for
-            // example, 0x012C00C8 yields x 200 and y 300.
+            // The hit-test lParam packs screen x in the low 16 bits and y in the high 16 bits, both
+            // signed; for example, 0x012C00C8 yields x 200 and y 300, and 0x012CFF38 x -200.
             int lParam = (int)pos.ToInt64();
 
             // Get the position.
-            Point mp = new Point(lParam & 0xffff, lParam >> 16);
+            Point mp = new Point((short)(lParam & 0xffff), lParam >> 16);
 
             // Gets the position on the screen.
             NativeMethods.POINT pt = new NativeMethods.POINT();
@@ -643,10 +645,10 @@ namespace Welberex.ElroLio.Library.DWMHelper
         public void AddHandlers()
         {
             // A hook is attached only while none is held, and only for instances built from a
-            // visual. The window's hook comes from the shared indexer, which creates it on first
-            // use. It is then given this object plus the window's non-client and glass attributes,
-            // which WndProc and IsOnGlass read on every message they handle.
-            if (m_whook == null && m_wnd != null)
+            // visual or a window handle. The window's hook comes from the shared indexer, which
+            // creates it on first use. It is then given this object plus the window's non-client
+            // and glass attributes, which WndProc and IsOnGlass read on every message they handle.
+            if (m_whook == null && (m_wnd != null || m_hwnd != IntPtr.Zero))
             {
                 // The hook is shared per handle, so its m_ea, m_ncar and m_ga belong to whichever
                 // EventsAttributes attached last.
@@ -757,8 +759,7 @@ namespace Welberex.ElroLio.Library.DWMHelper
             get
             {
                 // Visual lookups key on the visual's handle, so both indexers share entries for
-                // one window. Whichever runs first decides whether the instance holds the visual,
-                // which AddHandlers needs.
+                // one window. Whichever runs first decides whether the instance holds the visual.
                 IntPtr hwnd = visual.GetWpfHwnd();
                 if (!m_lstEvents.ContainsKey(hwnd))
                     m_lstEvents[hwnd] = new EventsAttributes(visual);

@@ -1,11 +1,12 @@
 /*
  * Extends a window's glass frame into its client area by given margins, and puts it back, keeping
- * state for that window between calls. For a window made from a WPF visual, the first Extend while
- * glass is enabled saves two backgrounds and makes both transparent: the composition target's
- * colour and the root control's brush. Restore writes those saved backgrounds back. Each extend is
- * sent to DwmExtendFrameIntoClientArea and checked through NativeMethods.SUCCEEDED, then the
- * window is redrawn and its margin listeners in Dwm.Events are alerted. The Enabled and transition
- * settings go through the non-client attributes and WindowAttributes for the same handle.
+ * state for that window between calls. For a window made from a WPF visual, the first Extend with
+ * margins while glass is enabled saves two backgrounds and makes both transparent: the composition
+ * target's colour and the root control's brush. Restore writes those saved backgrounds back. Each
+ * extend is sent to DwmExtendFrameIntoClientArea and checked through NativeMethods.SUCCEEDED, then
+ * the window is redrawn and its margin listeners in Dwm.Events are alerted. The Enabled and
+ * transition settings go through the non-client attributes and WindowAttributes for the same
+ * handle.
  */
 using System;
 using System.Windows;
@@ -73,7 +74,8 @@ namespace Welberex.ElroLio.Library.DWMHelper
             this.m_Margins = margins;
             if (Dwm.IsFeatureAvailable())
             {
-                if ((this.m_wnd != null) && this.Enabled)
+                // Margins of None, as Restore sends, leave the backgrounds as they are.
+                if ((this.m_wnd != null) && this.Enabled && !margins.Equals(DwmMargins.None))
                 {
                     HwndSource hwndSource = HwndSource.FromHwnd(this.m_hwnd);
                     // The swap happens only on the first call: a second Extend with new margins

@@ -140,7 +140,7 @@ namespace Welberex.ElroLio.Library.DWMHelper
         public static extern int DwmIsCompositionEnabled([MarshalAs(UnmanagedType.Bool)] out bool pfEnabled);
 
         [DllImport("DwmApi", EntryPoint = "DwmModifyPreviousDxFrameDuration")]
-        public static extern int DwmModifyPreviousDxFrameDuration(IntPtr hwnd, int cRefreshes, [MarshalAs(UnmanagedType.Bool)] out bool fRelative);
+        public static extern int DwmModifyPreviousDxFrameDuration(IntPtr hwnd, int cRefreshes, [MarshalAs(UnmanagedType.Bool)] bool fRelative);
 
         /// <summary>
         /// These four are bound by export ordinal, not by name, so each number must match the

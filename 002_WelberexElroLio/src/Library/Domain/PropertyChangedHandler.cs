@@ -21,7 +21,8 @@ namespace Welberex.ElroLio.Library.Domain
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (m_handlers.ContainsKey(e.PropertyName))
+            // A null name, like an empty one, stands for all properties and runs no callback.
+            if (e.PropertyName != null && m_handlers.ContainsKey(e.PropertyName))
             {
                 m_handlers[e.PropertyName](sender);
             }

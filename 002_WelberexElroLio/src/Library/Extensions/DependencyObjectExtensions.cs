@@ -3,8 +3,8 @@
  * returns null when none is found. FindChildOrSelf walks the visual tree depth first and matches
  * the exact type only, never testing the starting object. FindVisualAncestorOrSelf climbs visual
  * parents from the parent upwards and accepts derived types. FindAncestorOrSelf climbs the logical
- * parents of content elements by exact type, and hands over to that visual climb at the first
- * parent that is not a content element.
+ * parents of content elements by exact type; the first parent that is not a content element is
+ * returned when it is a T, and otherwise hands over to that visual climb.
  */
 using System.Windows;
 using System.Windows.Media;
@@ -19,7 +19,7 @@ namespace Welberex.ElroLio.Library.Extensions
             FrameworkContentElement parent = dependencyObject.Parent as FrameworkContentElement;
 
             if (parent == null && dependencyObject.Parent != null)
-                return FindVisualAncestorOrSelf<T>(dependencyObject.Parent);
+                return dependencyObject.Parent as T ?? FindVisualAncestorOrSelf<T>(dependencyObject.Parent);
 
             if (parent != null && !(parent.GetType() == typeof(T)))
                 return FindAncestorOrSelf<T>(parent);

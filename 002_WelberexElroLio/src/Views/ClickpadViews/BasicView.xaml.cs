@@ -36,7 +36,15 @@ namespace Welberex.ElroLio.Views.ClickpadViews
       //----------------------------------------------------------
       void OnDataContextChanged( object sender, DependencyPropertyChangedEventArgs e )
       {
+         if (m_viewModel != null)
+         {
+            m_viewModel.TransitionSubScreen -= OnTransitionSubScreen;
+         }
          m_viewModel = (ClickpadViewModel)DataContext;
+         if (m_viewModel == null)
+         {
+            return;
+         }
          m_viewModel.TransitionSubScreen += OnTransitionSubScreen;
             
          _transition.Content = m_pageLoader.CacheVisual(m_viewModel.CurrentView);

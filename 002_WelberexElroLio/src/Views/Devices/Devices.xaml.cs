@@ -23,6 +23,9 @@ namespace Welberex.ElroLio.Views.Devices
 
         private bool m_bPreDeviceStatus;
         private System.Timers.Timer m_StatusPollingTimer;
+        // Set while the session is locked or the system suspended, so a tick in progress leaves
+        // the timer stopped.
+        private bool m_bPollingStopped;
         private ViewModel m_touchpadViewModel;
 
         private object m_pollinglock;
@@ -288,7 +291,10 @@ namespace Welberex.ElroLio.Views.Devices
                  }
            ));
 
-            m_StatusPollingTimer.Enabled = true;
+            lock (m_pollinglock)
+            {
+                m_StatusPollingTimer.Enabled = !m_bPollingStopped;
+            }
         }
         /// <summary>
         /// Triggered by Page.Loaded event.Select the first item.
@@ -310,7 +316,19 @@ namespace Welberex.ElroLio.Views.Devices
         {
             if (e.Mode == PowerModes.Suspend && m_StatusPollingTimer != null)
             {
-                m_StatusPollingTimer.Enabled = false;
+                lock (m_pollinglock)
+                {
+                    m_bPollingStopped = true;
+                    m_StatusPollingTimer.Enabled = false;
+                }
+            }
+            else if (e.Mode == PowerModes.Resume && m_StatusPollingTimer != null)
+            {
+                lock (m_pollinglock)
+                {
+                    m_bPollingStopped = false;
+                    m_StatusPollingTimer.Enabled = true;
+                }
             }
         }
 
@@ -318,7 +336,11 @@ namespace Welberex.ElroLio.Views.Devices
         {
             if (e.Reason == SessionEndReasons.Logoff && m_StatusPollingTimer != null)
             {
-                m_StatusPollingTimer.Enabled = false;
+                lock (m_pollinglock)
+                {
+                    m_bPollingStopped = true;
+                    m_StatusPollingTimer.Enabled = false;
+                }
             }
         }
 
@@ -332,7 +354,21 @@ namespace Welberex.ElroLio.Views.Devices
                 {
                     if (m_StatusPollingTimer != null)
                     {
+                        m_bPollingStopped = true;
                         m_StatusPollingTimer.Enabled = false;
+                    }
+                }
+            }
+            else if ((e.Reason == SessionSwitchReason.SessionLogon) ||
+                          (e.Reason == SessionSwitchReason.ConsoleConnect) ||
+                          (e.Reason == SessionSwitchReason.SessionUnlock))
+            {
+                lock (m_pollinglock)
+                {
+                    if (m_StatusPollingTimer != null)
+                    {
+                        m_bPollingStopped = false;
+                        m_StatusPollingTimer.Enabled = true;
                     }
                 }
             }

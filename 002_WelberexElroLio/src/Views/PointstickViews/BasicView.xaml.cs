@@ -24,7 +24,15 @@ namespace Welberex.ElroLio.Views.PointstickViews
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            if (m_basicViewModel != null)
+            {
+                m_basicViewModel.TransitionSubScreen -= OnTransitionSubScreen;
+            }
             m_basicViewModel = (PointstickViewModel)DataContext;
+            if (m_basicViewModel == null)
+            {
+                return;
+            }
             m_basicViewModel.TransitionSubScreen += OnTransitionSubScreen;
             _transition.Content = m_pageLoader.CacheVisual(m_basicViewModel.CurrentView);
         }

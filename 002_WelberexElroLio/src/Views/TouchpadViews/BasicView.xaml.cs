@@ -24,7 +24,15 @@ namespace Welberex.ElroLio.Views.TouchpadViews
 
         private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            if (m_viewModel != null)
+            {
+                m_viewModel.TransitionSubScreen -= OnTransitionSubScreen;
+            }
             m_viewModel = (TouchpadViewModel)DataContext;
+            if (m_viewModel == null)
+            {
+                return;
+            }
             m_viewModel.TransitionSubScreen += OnTransitionSubScreen;
             _transition.Content = m_pageLoader.CacheVisual(m_viewModel.CurrentView);
         }

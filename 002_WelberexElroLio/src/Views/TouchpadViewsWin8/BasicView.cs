@@ -19,7 +19,13 @@ namespace Welberex.ElroLio.Views.TouchpadViewsWin8 {
         }
 
         void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e) {
+            if (m_viewModel != null) {
+                m_viewModel.TransitionSubScreen -= OnTransitionSubScreen;
+            }
             m_viewModel = (TouchpadViewModelWin8)DataContext;
+            if (m_viewModel == null) {
+                return;
+            }
             m_viewModel.TransitionSubScreen += OnTransitionSubScreen;
 
             _transition.Content = m_pageLoader.CacheVisual(m_viewModel.CurrentView);

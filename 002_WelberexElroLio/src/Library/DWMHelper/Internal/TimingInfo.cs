@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 
 namespace Welberex.ElroLio.Library.DWMHelper.Internal
 {
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct TimingInfo
     {
         public uint cbSize;
@@ -37,7 +37,13 @@ namespace Welberex.ElroLio.Library.DWMHelper.Internal
         public long cFramesAvailable;
         public long cFramesDropped;
         public long cFramesMissed;
+        public long cRefreshNextDisplayed;
+        public long cRefreshNextPresented;
+        public long cRefreshesDisplayed;
+        public long cRefreshesPresented;
+        public long cRefreshStarted;
         public long cPixelsReceived;
         public long cPixelsDrawn;
+        public long cBuffersEmpty;
     }
 }
