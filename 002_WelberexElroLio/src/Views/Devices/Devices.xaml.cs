@@ -314,33 +314,21 @@ namespace Welberex.ElroLio.Views.Devices
         }
         private void SystemEvents_PowerModeChanged(object sender, PowerModeChangedEventArgs e)
         {
-            if (e.Mode == PowerModes.Suspend && m_StatusPollingTimer != null)
+            if (e.Mode == PowerModes.Suspend)
             {
-                lock (m_pollinglock)
-                {
-                    m_bPollingStopped = true;
-                    m_StatusPollingTimer.Enabled = false;
-                }
+                StopPolling(true);
             }
-            else if (e.Mode == PowerModes.Resume && m_StatusPollingTimer != null)
+            else if (e.Mode == PowerModes.Resume)
             {
-                lock (m_pollinglock)
-                {
-                    m_bPollingStopped = false;
-                    m_StatusPollingTimer.Enabled = true;
-                }
+                StopPolling(false);
             }
         }
 
         private void SystemEvents_SessionEnding(object sender, SessionEndingEventArgs e)
         {
-            if (e.Reason == SessionEndReasons.Logoff && m_StatusPollingTimer != null)
+            if (e.Reason == SessionEndReasons.Logoff)
             {
-                lock (m_pollinglock)
-                {
-                    m_bPollingStopped = true;
-                    m_StatusPollingTimer.Enabled = false;
-                }
+                StopPolling(true);
             }
         }
 
@@ -350,26 +338,27 @@ namespace Welberex.ElroLio.Views.Devices
                           (e.Reason == SessionSwitchReason.ConsoleDisconnect) ||
                           (e.Reason == SessionSwitchReason.SessionLock))
             {
-                lock (m_pollinglock)
-                {
-                    if (m_StatusPollingTimer != null)
-                    {
-                        m_bPollingStopped = true;
-                        m_StatusPollingTimer.Enabled = false;
-                    }
-                }
+                StopPolling(true);
             }
             else if ((e.Reason == SessionSwitchReason.SessionLogon) ||
                           (e.Reason == SessionSwitchReason.ConsoleConnect) ||
                           (e.Reason == SessionSwitchReason.SessionUnlock))
             {
-                lock (m_pollinglock)
+                StopPolling(false);
+            }
+        }
+
+        /// <summary>
+        /// Stops the polling timer, or starts it again, under the lock the tick re-enables it in.
+        /// </summary>
+        private void StopPolling(bool bStop)
+        {
+            lock (m_pollinglock)
+            {
+                if (m_StatusPollingTimer != null)
                 {
-                    if (m_StatusPollingTimer != null)
-                    {
-                        m_bPollingStopped = false;
-                        m_StatusPollingTimer.Enabled = true;
-                    }
+                    m_bPollingStopped = bStop;
+                    m_StatusPollingTimer.Enabled = !bStop;
                 }
             }
         }
