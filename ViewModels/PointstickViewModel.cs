@@ -438,12 +438,12 @@ namespace Welberex.ElroLio.ViewModels
 
             if (HasStickScrollingFeature)
             {
-                ClickActionItem tripleClickItem = new ClickActionItem()
+                ClickActionItem stickScrollItem = new ClickActionItem()
                                                   {
                                                       Text = Localization.GetLocalizedStringResource("IDS_StickScroll"),
                                                       ActionType = ClickActionType.StickScroll,
                                                   };
-                ClickActionMiddleSelections.Add(tripleClickItem);
+                ClickActionMiddleSelections.Add(stickScrollItem);
             }
 
             ClickActionItem nothingItem = new ClickActionItem()
