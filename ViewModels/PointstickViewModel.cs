@@ -1005,7 +1005,7 @@ namespace Welberex.ElroLio.ViewModels
             // but this event(e.g. raising OnSelectedLeftButtonItemChanged)  doesn't finish,
             // so it causes the ordering of event raising problem.
             // So, this code must behind SelectedLeftButtonItem for avoiding the event raising problem
-            if (setting.iLeftButtonAssignment == 5)
+            if (setting.iLeftButtonAssignment == (int)ClickActionType.Run)
             {
                 string actionName = Path.GetFileNameWithoutExtension(m_pointstickButton.sLeftButtonExePath);
                 // the user changes the seleced item every time,
@@ -1033,7 +1033,7 @@ namespace Welberex.ElroLio.ViewModels
             // but this event(e.g. raising OnSelectedMiddleButtonItemChanged)  doesn't finish,
             // so it causes the ordering of event raising problem.
             // So, this code must behind SelectedMiddleButtonItem for avoiding the event raising problem
-            if (setting.iMiddleButtonAssignment == 5)
+            if (setting.iMiddleButtonAssignment == (int)ClickActionType.Run)
             {
                 string actionName = Path.GetFileNameWithoutExtension(m_pointstickButton.sMiddleButtonExePath);
                 // the user changes the seleced item every time,
@@ -1061,7 +1061,7 @@ namespace Welberex.ElroLio.ViewModels
             // but this event(e.g. raising OnSelectedRightButtonItemChanged)  doesn't finish,
             // so it causes the ordering of event raising problem.
             // So, this code must behind SelectedRightButtonItem for avoiding the event raising problem
-            if (setting.iRightButtonAssignment == 5)
+            if (setting.iRightButtonAssignment == (int)ClickActionType.Run)
             {
                 string actionName = Path.GetFileNameWithoutExtension(m_pointstickButton.sRightButtonExePath);
                 // the user changes the seleced item every time,
