@@ -286,7 +286,7 @@ namespace Welberex.ElroLio.Views.Devices
                      }
                      catch
                      {
-                         Welberex.ElroLio.SystemAccess.Logger.Write(string.Format("{0}", "PollingTimer error"));
+                         Welberex.ElroLio.SystemAccess.Logger.Write("PollingTimer error");
                      }
                  }
            ));
