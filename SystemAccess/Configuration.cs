@@ -435,8 +435,8 @@ namespace Welberex.ElroLio.SystemAccess
 
                         // Either flag 4 or flag 8 in the apparatus type turns on omni mode. With
                         // neither set, the field keeps its false value.
-                        if (Conversion.GetFlagValue(iApparatusType, 4)
-                            || Conversion.GetFlagValue(iApparatusType, 8))
+                        if (Conversion.GetFlagValue(iApparatusType, (int)SYNCTRLLib.SynClickPadButtonMode.TP_ClickPad_OmniMode)
+                            || Conversion.GetFlagValue(iApparatusType, (int)SYNCTRLLib.SynClickPadButtonMode.TP_ClickPad_OEMOmniMode))
                         {
                             m_bIsClickpadOmniMode = true;
                         }
@@ -464,7 +464,7 @@ namespace Welberex.ElroLio.SystemAccess
                 // Commits device property changes made through SetProperty. The Save methods call
                 // it when bIsPersist is true; the left-handed and mouse-detection paths always
                 // call it.
-                m_synAPI.PersistState(0);
+                m_synAPI.PersistState((int)SYNCTRLLib.SynPersistFlags.SF_PersistMachine);
             }
             catch (Exception ex)
             {
