@@ -225,11 +225,9 @@ namespace Welberex.ElroLio.SystemAccess
                 // same touchpad the rest of the class drives.
                 synDevice.Select(m_iTouchpad);
                 // Retrieve Touchpad PS/2 or TouchpadUSB or TouchpadI2C registry key.
-                string sKeyName = synDevice.GetStringProperty((int)DeviceProperty.DP_ShortName);
-
                 // The driver's short name becomes the last segment of both touchpad registry paths
                 // built after the catch.
-                m_sTouchpadKey = sKeyName;
+                m_sTouchpadKey = synDevice.GetStringProperty((int)DeviceProperty.DP_ShortName);
 
                 Logger.Write(string.Format("{0} - {1}", "SP_ShortName", m_sTouchpadKey));
             }
@@ -3182,9 +3180,7 @@ namespace Welberex.ElroLio.SystemAccess
             SelectDevice(m_iTouchpad);
 
             // A failed boolean read returns -1, which is passed to Conversion.ToBool unchanged.
-            int iValue = GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_MiddleButtonSupported);
-
-            return Conversion.ToBool(iValue);
+            return Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_MiddleButtonSupported));
         }
 
 
@@ -3193,9 +3189,7 @@ namespace Welberex.ElroLio.SystemAccess
             SelectDevice(m_iTouchpad);
 
             // Same pattern: the touchpad is selected, then one boolean capability is read.
-            int iValue = GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_TwoFingerScrollSupported);
-
-            return Conversion.ToBool(iValue);
+            return Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_TwoFingerScrollSupported));
         }
 
 
@@ -3204,9 +3198,7 @@ namespace Welberex.ElroLio.SystemAccess
             SelectDevice(m_iTouchpad);
 
             // Reads whether the device reports multi-finger support, after selecting the touchpad.
-            int iValue = GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerDevice);
-
-            return Conversion.ToBool(iValue);
+            return Conversion.ToBool(GetBooleanProperty(m_synDevice, (int)DeviceProperty.DP_MultiFingerDevice));
         }
 
         /// <summary>
@@ -3234,9 +3226,7 @@ namespace Welberex.ElroLio.SystemAccess
         {
             SelectDevice(m_iTouchpad);
             // A failed read (-1) is passed to Conversion.ToBool like any other value.
-            bool usbMouseOn = Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DisableTouchpadPointstickWithUSBMouseOn));
-
-            return usbMouseOn;
+            return Conversion.ToBool(GetProperty(m_synDevice, (int)DeviceProperty.DP_DisableTouchpadPointstickWithUSBMouseOn));
         }
 
         public TouchpadMouseDetectionSettings GetDefaultMouseDetectionSettings()

@@ -76,8 +76,7 @@ namespace ValleLor
                     u = new Uri("3F_SwitchPage.avi", UriKind.Relative);
                     break;
                 case "ThreeFingersUp_Panel":
-                    OperatingSystem os = Environment.OSVersion;
-                    Version version = os.Version;
+                    Version version = Environment.OSVersion.Version;
                     // When Environment.OSVersion reports 6.2, the upward three-finger swipe shows
                     // a different clip; every other version gets the window-switch clip.
                     if (version.Major == 6 && version.Minor == 2)

@@ -37,8 +37,7 @@ namespace ValleLor
         {
             get 
             {
-                OperatingSystem os = Environment.OSVersion;
-                Version version = os.Version;
+                Version version = Environment.OSVersion.Version;
                 // On Environment.OSVersion 6.2 the page title uses the IDS_GeneralGesture key
                 // instead of IDS_Gesture.
                 if (version.Major == 6 && version.Minor == 2)

@@ -29,8 +29,7 @@ namespace ValleLor
         {
             get
             {
-                var name = Localization.GetLocalizedStringResource("IDS_EdgeGesture");
-                return name;
+                return Localization.GetLocalizedStringResource("IDS_EdgeGesture");
             }
         }
 

@@ -34,7 +34,6 @@ namespace ValleLor.Library.Extensions
         /// <param name="resourceKey">The resource key.</param>
         public LocalStringExtension(string resourceKey)
         {
-            this.m_sKey = string.Empty;
             // A positional argument in the markup arrives through this constructor.
             this.m_sKey = resourceKey;
         }
