@@ -25,8 +25,7 @@ namespace ValleLor.Library
         /// </summary>
         public static String GetLocalizedStringResource(string resourceKey)
         {
-            object resourceValue = null;
-            resourceValue = Application.Current.TryFindResource(resourceKey);
+            object resourceValue = Application.Current.TryFindResource(resourceKey);
             if (resourceValue != null)
             {
                 return resourceValue.ToString();
@@ -71,7 +70,7 @@ namespace ValleLor.Library
                     // surface here as IOException, which moves on to the next fallback.
                     stringResources.Source = new Uri(pathToResourceXaml + uiCulture.Name + ".xaml", UriKind.Relative);
                 }
-                catch (IOException ioe)
+                catch (IOException)
                 {
                     // Second attempt uses the parent culture, e.g. de-AT falls back to de.xaml;
                     // the en-US attempt after it is not guarded, so its exception reaches the
@@ -84,7 +83,7 @@ namespace ValleLor.Library
                         //http://blogs.msdn.com/b/bclteam/p/archive/2007/06/26/what-s-in-a-culture-name-non-specific-cultures-p-r-single.aspx
                         stringResources.Source = new Uri(pathToResourceXaml + uiCulture.Parent.Name + ".xaml", UriKind.Relative);
                     }
-                    catch (IOException ioe2)
+                    catch (IOException)
                     {
                         //Resourse either with such culture name nor with its part exist 
                         //then load LoadInvariantResources() //en
@@ -130,7 +129,7 @@ namespace ValleLor.Library
                                 // language, and substitutes en-US only at a neutral culture.
                                 stringResources.Source = new Uri(pathToResourceXaml + uiCulture.Name + ".xaml", UriKind.Relative);
                             }
-                            catch (IOException ioe)
+                            catch (IOException)
                             {
                                 if (uiCulture.Parent != CultureInfo.InvariantCulture)
                                 {
@@ -143,7 +142,7 @@ namespace ValleLor.Library
 
                             app.Resources.MergedDictionaries.Add(stringResources);
                         }
-                        catch (IOException ioe)
+                        catch (IOException)
                         {
                             // The regional file is missing: step to the parent culture, e.g.
                             // fr-CA to fr, and retry.
