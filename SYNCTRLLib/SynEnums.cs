@@ -13,16 +13,10 @@ namespace SYNCTRLLib {
         SP_StringLast = 268437248,
     }
 
-}
-namespace SYNCTRLLib {
-
     public enum SynRequiredVersion {
         SE_RequiredDriverVersion = 118229248,
         SE_RequiredSynCOMDllVersion = 118229248,
     }
-
-}
-namespace SYNCTRLLib {
 
     public enum SynDeviceType {
         SE_DeviceAny = 0,
@@ -41,9 +35,6 @@ namespace SYNCTRLLib {
         SE_DeviceTouchDisplay = 7,
         SE_DeviceTouchScreen = 2,
     }
-
-}
-namespace SYNCTRLLib {
 
     public enum SynDisplayAquisitionMethod {
         SE_AcquireCooperative = 0,
