@@ -948,12 +948,12 @@ namespace Welberex.ElroLio.Library.DWMHelper
             // passing the same scan code and flag value, with KEYEVENTF_KEYUP added for the
             // releases. The keystrokes enter the system input stream rather than targeting a
             // particular window.
-            NativeMethods.keybd_event(NativeMethods.VK_MENU, 0x45, 1, (IntPtr)0);
-            NativeMethods.keybd_event(NativeMethods.VK_CONTROL, 0x45, 1, (IntPtr)0);
-            NativeMethods.keybd_event(NativeMethods.VK_TAB, 0x45, 1, (IntPtr)0);
-            NativeMethods.keybd_event(NativeMethods.VK_TAB, 0x45, NativeMethods.KEYEVENTF_KEYUP | 1, (IntPtr)0);
-            NativeMethods.keybd_event(NativeMethods.VK_CONTROL, 0x45, NativeMethods.KEYEVENTF_KEYUP | 1, (IntPtr)0);
-            NativeMethods.keybd_event(NativeMethods.VK_MENU, 0x45, NativeMethods.KEYEVENTF_KEYUP | 1, (IntPtr)0);
+            NativeMethods.keybd_event(NativeMethods.VK_MENU, 0x45, NativeMethods.KEYEVENTF_EXTENDEDKEY, (IntPtr)0);
+            NativeMethods.keybd_event(NativeMethods.VK_CONTROL, 0x45, NativeMethods.KEYEVENTF_EXTENDEDKEY, (IntPtr)0);
+            NativeMethods.keybd_event(NativeMethods.VK_TAB, 0x45, NativeMethods.KEYEVENTF_EXTENDEDKEY, (IntPtr)0);
+            NativeMethods.keybd_event(NativeMethods.VK_TAB, 0x45, NativeMethods.KEYEVENTF_KEYUP | NativeMethods.KEYEVENTF_EXTENDEDKEY, (IntPtr)0);
+            NativeMethods.keybd_event(NativeMethods.VK_CONTROL, 0x45, NativeMethods.KEYEVENTF_KEYUP | NativeMethods.KEYEVENTF_EXTENDEDKEY, (IntPtr)0);
+            NativeMethods.keybd_event(NativeMethods.VK_MENU, 0x45, NativeMethods.KEYEVENTF_KEYUP | NativeMethods.KEYEVENTF_EXTENDEDKEY, (IntPtr)0);
         }
 
         /// <summary>
