@@ -33,7 +33,6 @@ namespace Welberex.ElroLio.Library.Extensions
         /// <param name="resourceKey">Localization resource key.</param>
         public LocalStringExtension(String resourceKey)
         {
-            m_sKey = String.Empty;
             m_sKey = resourceKey;
         }
 

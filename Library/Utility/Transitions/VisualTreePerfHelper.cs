@@ -58,7 +58,7 @@ namespace Welberex.ElroLio.Library.Utility.Transitions
             else
             {
                 // Make it invisible immederately.
-                fe.SetValue(ContentIsReadyProperty, (bool)false);
+                fe.SetValue(ContentIsReadyProperty, false);
                 
                 return fe;
             }
