@@ -13,16 +13,10 @@ namespace SYNCTRLLib {
         SP_StringLast = 268437248,
     }
 
-}
-namespace SYNCTRLLib {
-
     public enum SynRequiredVersion {
         SE_RequiredDriverVersion = 118229248,
         SE_RequiredSynCOMDllVersion = 118229248,
     }
-
-}
-namespace SYNCTRLLib {
 
     public enum SynDeviceType {
         SE_DeviceAny = 0,
@@ -41,9 +35,6 @@ namespace SYNCTRLLib {
         SE_DeviceTouchDisplay = 7,
         SE_DeviceTouchScreen = 2,
     }
-
-}
-namespace SYNCTRLLib {
 
     public enum SynDisplayAquisitionMethod {
         SE_AcquireCooperative = 0,
@@ -392,134 +383,4 @@ namespace SYNCTRLLib {
         SE_ZoneID_DownButton = 536870912,
     }
 
-}
-namespace Welberex.ElroLio.Library.DWMHelper {
-    using System;
-
-    public delegate void DwmEventHandler(object sender, DwmEventArgs e);
-}
-namespace Welberex.ElroLio.Library.DWMHelper.Internal {
-    using System;
-    using System.Runtime.InteropServices;
-    using Welberex.ElroLio.Library.DWMHelper;
-    
-    
-    [StructLayoutAttribute(LayoutKind.Sequential, CharSet=CharSet.Unicode)]
-    internal struct BlurBehind {
-        [MarshalAs(UnmanagedType.U4)]
-        public BlurBehindFlags dwFlags;
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool fEnable;
-        public IntPtr hRgnBlur;
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool fTransitionOnMaximized;
-    }
-
-    [Flags]
-    internal enum BlurBehindFlags {
-        Enable = 1,
-        BlurRegion = 2,
-        TransitionOnMaximized = 4,
-    }
-
-    internal struct PresentParameters {
-        public int cbSize;
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool fQueue;
-        public long cRefreshStart;
-        public int cBuffer;
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool fUseSourceRate;
-        public Ratio rateSource;
-        public int cRefreshesPerFrame;
-        [MarshalAs(UnmanagedType.I4)]
-        public SourceFrameSamplingType eSampling;
-    }
-
-    internal struct Ratio {
-        public int uiNumerator;
-        public int uiDenominator;
-    }
-
-    internal enum SourceFrameSamplingType {
-        Point = 0,
-        Coverage = 1,
-        Last = 2,
-    }
-
-    internal struct ThumbnailProperties {
-        [MarshalAs(UnmanagedType.U4)]
-        public ThumbnailPropertiesFlags dwFlags;
-        public DwmRect rcDestination;
-        public DwmRect rcSource;
-        public byte opacity;
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool fVisible;
-        [MarshalAs(UnmanagedType.Bool)]
-        public bool fSourceClientAreaOnly;
-    }
-
-    [Flags]
-    internal enum ThumbnailPropertiesFlags {
-        DestinationRectangle = 1,
-        SourceRectangle = 2,
-        Opacity = 4,
-        Visible = 8,
-        SourceClientAreaOnly = 16,
-    }
-}
-namespace Welberex.ElroLio.Library.DWMHelper {
-    using System;
-
-    public enum DWMNCRENDERINGPOLICY {
-        DWMNCRP_USEWINDOWSTYLE = 0,
-        DWMNCRP_DISABLED = 1,
-        DWMNCRP_ENABLED = 2,
-        DWMNCRP_LAST = 3,
-    }
-
-    public enum DWMWINDOWATTRIBUTE {
-        DWMWA_NCRENDERING_ENABLED = 1,
-        DWMWA_NCRENDERING_POLICY = 2,
-        DWMWA_TRANSITIONS_FORCEDISABLED = 3,
-        DWMWA_ALLOW_NCPAINT = 4,
-        DWMWA_CAPTION_BUTTON_BOUNDS = 5,
-        DWMWA_NONCLIENT_RTL_LAYOUT = 6,
-        DWMWA_FORCE_ICONIC_REPRESENTATION = 7,
-        DWMWA_FLIP3D_POLICY = 8,
-        DWMWA_EXTENDED_FRAME_BOUNDS = 9,
-        DWMWA_LAST = 10,
-    }
-
-    public enum DwmEvent {
-        CompositionChanged = 0,
-        ColorizationChanged = 1,
-        NonClientRenderingChanged = 2,
-        MarginsChanged = 3,
-        WindowMaximizedChange = 4,
-    }
-
-    [Flags]
-    public enum DwmExceptionTypes {
-        None = 0,
-        UnsupportedFeatures = 1,
-        DesktopWindowManager = 2,
-    }
-
-    public enum DwmFlip3DPolicy {
-        Default = 0,
-        ExcludeBelow = 1,
-        ExcludeAbove = 2,
-        Last = 3,
-    }
-
-    public enum DwmNonClientRenderingPolicy {
-        UseWindowStyle = 0,
-        Disabled = 1,
-        Enabled = 2,
-    }
-
-    public enum WINDOWTHEMEATTRIBUTETYPE {
-        WTA_NONCLIENT = 1,
-    }
 }
