@@ -743,7 +743,7 @@ namespace Welberex.ElroLio.ViewModels
             IsDefaultEnabled = true;
 
             CurrentView = m_touchpadSensitivitySettingsView;
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
 
             m_openFileDialog = new OpenFileDialog

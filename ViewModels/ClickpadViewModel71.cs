@@ -696,7 +696,7 @@ namespace Welberex.ElroLio.ViewModels
             IsDefaultEnabled = true;
             CurrentView = m_touchpadSensitivitySettingsView;
 
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
 
             m_openFileDialog = new OpenFileDialog
@@ -2011,14 +2011,14 @@ namespace Welberex.ElroLio.ViewModels
                     EventArgs<TransitionEventArgs> args = new EventArgs<TransitionEventArgs>();
                     TransitionEventArgs transitionEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = (m_currentTabIndex > 1),
+                        LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ButtonsView),
                         View = m_buttonsView
                     };
                     args.Data = transitionEventArgs;
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.ButtonsView;
                 }
-                m_currentTabIndex = 1;
+                m_currentTabIndex = (int)WindowTabEnum.ButtonsView;
             }
         }
         private void NavigateToGestures()
@@ -2039,7 +2039,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.GesturesView;
                 }
-                m_currentTabIndex = 3;
+                m_currentTabIndex = (int)WindowTabEnum.GesturesView;
             }
         }
         private void NavigateToMultiFingerGestures()
@@ -2068,14 +2068,14 @@ namespace Welberex.ElroLio.ViewModels
                     EventArgs<TransitionEventArgs> args = new EventArgs<TransitionEventArgs>();
                     TransitionEventArgs transitionEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = (m_currentTabIndex > 2),
+                        LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView),
                         View = m_scrollAndZoomView
                     };
                     args.Data = transitionEventArgs;
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.ScrollZoomView;
                 }
-                m_currentTabIndex = 2;
+                m_currentTabIndex = (int)WindowTabEnum.ScrollZoomView;
             }
         }
         private void NavigateToSensitivity()
@@ -2096,7 +2096,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.SensitivityView;
                 }
-                m_currentTabIndex = 0;
+                m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             }
         }
 

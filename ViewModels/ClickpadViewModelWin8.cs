@@ -1657,7 +1657,7 @@ namespace Welberex.ElroLio.ViewModels
 
                     TransitionEventArgs transEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = m_currentTabIndex > 1,
+                        LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ButtonsView,
                         View = m_buttonsView
                     };
 
@@ -1666,7 +1666,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.ButtonsView;
                 }
 
-                m_currentTabIndex = 1;
+                m_currentTabIndex = (int)WindowTabEnum.ButtonsView;
             }
         }
 
@@ -1695,7 +1695,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.GesturesView;
                 }
 
-                m_currentTabIndex = 3;
+                m_currentTabIndex = (int)WindowTabEnum.GesturesView;
             }
         }
 
@@ -1736,7 +1736,7 @@ namespace Welberex.ElroLio.ViewModels
 
                     TransitionEventArgs transEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = m_currentTabIndex > 2,
+                        LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView,
                         View = m_scrollAndZoomView
                     };
 
@@ -1745,7 +1745,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.ScrollZoomView;
                 }
 
-                m_currentTabIndex = 2;
+                m_currentTabIndex = (int)WindowTabEnum.ScrollZoomView;
             }
         }
 
@@ -1774,7 +1774,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.SensitivityView;
                 }
 
-                m_currentTabIndex = 0;
+                m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             }
         }
 
@@ -2381,7 +2381,7 @@ namespace Welberex.ElroLio.ViewModels
 
             IsDefaultEnabled = true;
             CurrentView = m_touchpadSensitivitySettingsView;
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
 
             // define the openfiledialog

@@ -642,7 +642,7 @@ namespace Welberex.ElroLio.ViewModels
             this.m_multiFingerTouchGesturesView = new MultiFingerTouchGesturesView() { DataContext = this };
             this.IsDefaultEnabled = true;
             this.CurrentView = m_touchpadSensitivitySettingsView;
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
             m_openFileDialog = new OpenFileDialog();
             m_openFileDialog.Filter = "(*.exe)|*.exe|(*.lnk)|*.lnk|(*.*)|*.*";
@@ -2007,12 +2007,12 @@ namespace Welberex.ElroLio.ViewModels
                 {
                     m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
                     {
-                        Data = new TransitionEventArgs() { LeftToRight = (m_currentTabIndex > 1), View = m_buttonsView }
+                        Data = new TransitionEventArgs() { LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ButtonsView), View = m_buttonsView }
                     });
                     m_wCurrentPageView = WindowTabEnum.ButtonsView;
                 }
 
-                m_currentTabIndex = 1;
+                m_currentTabIndex = (int)WindowTabEnum.ButtonsView;
             }
         }
         private void NavigateToGestures()
@@ -2031,7 +2031,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.GesturesView;
                 }
 
-                m_currentTabIndex = 3;
+                m_currentTabIndex = (int)WindowTabEnum.GesturesView;
             }
         }
         private void NavigateToMultiFingerGestures()
@@ -2057,12 +2057,12 @@ namespace Welberex.ElroLio.ViewModels
                 {
                     m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
                     {
-                        Data = new TransitionEventArgs() { LeftToRight = m_currentTabIndex > 2, View = m_scrollAndZoomView }
+                        Data = new TransitionEventArgs() { LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView, View = m_scrollAndZoomView }
                     });
 
                     m_wCurrentPageView = WindowTabEnum.ScrollZoomView;
                 }
-                m_currentTabIndex = 2;
+                m_currentTabIndex = (int)WindowTabEnum.ScrollZoomView;
             }
         }
         private void NavigateToSensitivity()
@@ -2080,7 +2080,7 @@ namespace Welberex.ElroLio.ViewModels
                     });
                     m_wCurrentPageView = WindowTabEnum.SensitivityView;
                 }
-                m_currentTabIndex = 0;
+                m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             }
         }
         private void Save()
