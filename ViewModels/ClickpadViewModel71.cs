@@ -375,7 +375,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionLeftSelections.RemoveAt(ClickActionLeftSelections.Count - 1);
                             }
                             m_bLButtonItemsUpdated = true;
-                            m_touchpadButton.iLeftButtonAssignment = 1;
+                            m_touchpadButton.iLeftButtonAssignment = (int)ClickActionType.Click;
                             m_bLeftButtonChangedRefCount = true;
                         }
                     }
@@ -447,7 +447,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionMiddleSelections.RemoveAt(ClickActionMiddleSelections.Count - 1);
                             }
                             m_bMButtonItemsUpdated = true;
-                            m_touchpadButton.iMiddleButtonAssignment = 4;
+                            m_touchpadButton.iMiddleButtonAssignment = (int)ClickActionType.MiddleButtonClick;
                             m_bMiddleButtonChangedRefCount = true;
                         }
                     }
@@ -520,7 +520,7 @@ namespace Welberex.ElroLio.ViewModels
                                 LaunchActionSelections.RemoveAt(LaunchActionSelections.Count - 1);
                             }
                             m_bQuickLaunchItemsUpdated = true;
-                            m_touchpadGestureSettings.iMultiFingerPressAssignment = 56;
+                            m_touchpadGestureSettings.iMultiFingerPressAssignment = (int)LaunchActionType.MinimizeAll;
                             m_bMultiFingerGestureQuickLaunchChangedRefCount = true;
                         }
                     }
@@ -593,7 +593,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionRightSelections.RemoveAt(ClickActionRightSelections.Count - 1);
                             }
                             m_bRButtonItemsUpdated = true;
-                            m_touchpadButton.iRightButtonAssignment = 2;
+                            m_touchpadButton.iRightButtonAssignment = (int)ClickActionType.ShortcutMenu;
                             m_bRightButtonChangedRefCount = true;
                         }
                     }
@@ -2374,7 +2374,7 @@ namespace Welberex.ElroLio.ViewModels
                                                        ((int)item.ActionType ==
                                                         (int)touchpadGesture.iMultiFingerPressAssignment));
 
-            if (touchpadGesture.iMultiFingerPressAssignment == 5)
+            if (touchpadGesture.iMultiFingerPressAssignment == (int)LaunchActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadGestureSettings.sMultiFingerPressExePathString);
                 if ((sItemName != null) && (!sItemName.Equals("")))
@@ -2416,7 +2416,7 @@ namespace Welberex.ElroLio.ViewModels
             IsDisableNavigationInButtonZoneOn = setting.bDisableNavigationInButtonZoneOn;
 
             SelectedLeftButtonItem = ClickActionLeftSelections.LastOrDefault(item => ((int)item.ActionType == m_touchpadButton.iLeftButtonAssignment));
-            if (setting.iLeftButtonAssignment == 5)
+            if (setting.iLeftButtonAssignment == (int)ClickActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sLeftButtonExePath);
                 if ((sItemName != null) && (!sItemName.Equals("")))
@@ -2437,7 +2437,7 @@ namespace Welberex.ElroLio.ViewModels
             }
             
             SelectedMiddleButtonItem = ClickActionMiddleSelections.LastOrDefault(item => ((int)item.ActionType == m_touchpadButton.iMiddleButtonAssignment));
-            if (setting.iMiddleButtonAssignment == 5)
+            if (setting.iMiddleButtonAssignment == (int)ClickActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sMiddleButtonExePath);
                 if ((sItemName != null) && (!sItemName.Equals("")))
@@ -2458,7 +2458,7 @@ namespace Welberex.ElroLio.ViewModels
             }
             
             SelectedRightButtonItem = ClickActionRightSelections.LastOrDefault(item => ((int)item.ActionType == m_touchpadButton.iRightButtonAssignment));
-            if (setting.iRightButtonAssignment == 5)
+            if (setting.iRightButtonAssignment == (int)ClickActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sRightButtonExePath);
                 if ((sItemName != null) && (!sItemName.Equals("")))

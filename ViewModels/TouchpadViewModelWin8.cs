@@ -352,7 +352,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionLeftSelections.RemoveAt(ClickActionLeftSelections.Count - 1);
                             }
                             m_bLButtonItemsUpdated = true;
-                            m_touchpadButton.iLeftButtonAssignment = 1;
+                            m_touchpadButton.iLeftButtonAssignment = (int)ClickActionType.Click;
                             m_bLeftButtonChangedRefCount = true;
 
                         }
@@ -420,7 +420,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionMiddleSelections.RemoveAt(ClickActionMiddleSelections.Count - 1);
                             }
                             m_bMButtonItemsUpdated = true;
-                            m_touchpadButton.iMiddleButtonAssignment = 4;
+                            m_touchpadButton.iMiddleButtonAssignment = (int)ClickActionType.MiddleButtonClick;
                             m_bMiddleButtonChangedRefCount = true;
                         }
                     }
@@ -487,7 +487,7 @@ namespace Welberex.ElroLio.ViewModels
                                 LaunchActionSelections.RemoveAt(LaunchActionSelections.Count - 1);
                             }
                             m_bQuickLaunchItemsUpdated = true;
-                            m_touchpadGestureSettings.iMultiFingerPressAssignment = 56;
+                            m_touchpadGestureSettings.iMultiFingerPressAssignment = (int)LaunchActionType.MinimizeAll;
                             m_bMultiFingerGestureQuickLaunchChangedRefCount = true;
                         }
                     }
@@ -555,7 +555,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionRightSelections.RemoveAt(ClickActionRightSelections.Count - 1);
                             }
                             m_bRButtonItemsUpdated = true;
-                            m_touchpadButton.iRightButtonAssignment = 2;
+                            m_touchpadButton.iRightButtonAssignment = (int)ClickActionType.ShortcutMenu;
                             m_bRightButtonChangedRefCount = true;
                         }
                     }
