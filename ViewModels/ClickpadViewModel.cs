@@ -1882,7 +1882,7 @@ namespace Welberex.ElroLio.ViewModels
                 do
                 {
                     previousHandler = currentHandler;
-                    EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>> newHandler = (EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>>)System.Delegate.Combine(previousHandler, (Delegate)value);
+                    EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>> newHandler = (EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>>)System.Delegate.Combine(previousHandler, value);
                     currentHandler = System.Threading.Interlocked.CompareExchange(
                         ref this.m_eventTransitionSubScreen, 
                         newHandler, 
@@ -1899,7 +1899,7 @@ namespace Welberex.ElroLio.ViewModels
                     previousHandler = currentHandler;
                     EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>> newHandler = 
                         (EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>>)System.Delegate.Remove(
-                        previousHandler, (Delegate)value);
+                        previousHandler, value);
 
                     currentHandler = System.Threading.Interlocked.CompareExchange(
                         ref this.m_eventTransitionSubScreen, 

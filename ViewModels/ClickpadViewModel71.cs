@@ -346,7 +346,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadButton.sLeftButtonExePath = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sLeftButtonExePath);
@@ -417,7 +417,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadButton.sMiddleButtonExePath = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sMiddleButtonExePath);
@@ -490,7 +490,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadGestureSettings.sMultiFingerPressExePathString = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadGestureSettings.sMultiFingerPressExePathString);
@@ -563,7 +563,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadButton.sRightButtonExePath = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sRightButtonExePath);
@@ -2372,7 +2372,7 @@ namespace Welberex.ElroLio.ViewModels
             SelectedMultiFingerGestureQuickLaunchItem =
                 m_launchActionSelections.LastOrDefault(item =>
                                                        ((int)item.ActionType ==
-                                                        (int)touchpadGesture.iMultiFingerPressAssignment));
+                                                        touchpadGesture.iMultiFingerPressAssignment));
 
             if (touchpadGesture.iMultiFingerPressAssignment == (int)LaunchActionType.Run)
             {

@@ -121,49 +121,49 @@ namespace Welberex.ElroLio.ViewModels
         private void RegisterPropertyChangedHandler()
         {
             PropertyChangedHandler propertyChangedHandler = new PropertyChangedHandler(this);
-            this.RegisterHandle<double>(propertyChangedHandler, "TappingSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "PointerSpeed", new Action<object>(this.OnPointerSpeedValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "TouchPressure", new Action<object>(this.OnTouchPressureValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "PalmBlocker", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPalmBlockerOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapDragLockOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapToClickOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTouchpadOn", new Action<object>(this.OnTouchpadOnChanged));
-            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedLeftButtonItem", new Action<object>(this.OnSelectedLeftButtonItemChanged));
-            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedRightButtonItem", new Action<object>(this.OnSelectedRightButtonItemChanged));
-            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedMiddleButtonItem", new Action<object>(this.OnSelectedMiddleButtonItemChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsButtonsOn", new Action<object>(this.OnTouchpadButtonOnChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "DoubleClickSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsScrollAndZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<ScrollZoneSizeItem>(propertyChangedHandler, "SelectedScrollZoneSizeItem", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingScrollZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsCircularScrollingOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "ScrollSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "PanScrollSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsGesturesOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPanScrollingOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingGesturesOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPinchZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<LaunchActionItem>(propertyChangedHandler, "SelectedMultiFingerGestureQuickLaunchItem", new Action<object>(this.OnSelectedMultiFingerGestureQuickLaunchItemChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsQuickLaunchOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsFlickOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeUpOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeDownOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeLROn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPivotRotationOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTwoFingerClickOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is2FScrollReverseOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeUpOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeDownOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeLROn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerFlickForWin10", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerTapForWin10", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerTapForWin10", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTopEdgeSwipeOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsLeftEdgeSwipeOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsRightEdgeSwipeOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsZigzagGestureOn", new Action<object>(this.OnValueChanged));
+            this.RegisterHandle<double>(propertyChangedHandler, "TappingSpeed", this.OnValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "PointerSpeed", this.OnPointerSpeedValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "TouchPressure", this.OnTouchPressureValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "PalmBlocker", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPalmBlockerOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapDragLockOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapToClickOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTouchpadOn", this.OnTouchpadOnChanged);
+            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedLeftButtonItem", this.OnSelectedLeftButtonItemChanged);
+            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedRightButtonItem", this.OnSelectedRightButtonItemChanged);
+            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedMiddleButtonItem", this.OnSelectedMiddleButtonItemChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsButtonsOn", this.OnTouchpadButtonOnChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "DoubleClickSpeed", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsScrollAndZoomOn", this.OnValueChanged);
+            this.RegisterHandle<ScrollZoneSizeItem>(propertyChangedHandler, "SelectedScrollZoneSizeItem", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingScrollZoomOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsCircularScrollingOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsZoomOn", this.OnValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "ScrollSpeed", this.OnValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "PanScrollSpeed", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsGesturesOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPanScrollingOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingGesturesOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPinchZoomOn", this.OnValueChanged);
+            this.RegisterHandle<LaunchActionItem>(propertyChangedHandler, "SelectedMultiFingerGestureQuickLaunchItem", this.OnSelectedMultiFingerGestureQuickLaunchItemChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsQuickLaunchOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsFlickOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeUpOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeDownOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeLROn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPivotRotationOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTwoFingerClickOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is2FScrollReverseOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeUpOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeDownOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeLROn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerFlickForWin10", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerTapForWin10", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerTapForWin10", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTopEdgeSwipeOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsLeftEdgeSwipeOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsRightEdgeSwipeOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsZigzagGestureOn", this.OnValueChanged);
 
             if (null != this.m_buttonsView.LeftButtonItemComboBox)
                 this.m_buttonsView.LeftButtonItemComboBox.SelectionChanged += this.OnSelectedLButtonComboBoxItemChanged;
@@ -780,7 +780,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_backToSensitivityCommand == null)
-                    this.m_backToSensitivityCommand = new DelegateCommand(new Action(this.BackToSensitivity));
+                    this.m_backToSensitivityCommand = new DelegateCommand(this.BackToSensitivity);
                 return this.m_backToSensitivityCommand;
             }
         }
@@ -789,7 +789,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_cancelCommand == null)
-                    this.m_cancelCommand = new DelegateCommand(new Action(this.Cancel));
+                    this.m_cancelCommand = new DelegateCommand(this.Cancel);
                 return this.m_cancelCommand;
             }
         }
@@ -831,7 +831,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_defaultCommand == null)
-                    this.m_defaultCommand = new DelegateCommand(new Action(this.Default));
+                    this.m_defaultCommand = new DelegateCommand(this.Default);
                 return this.m_defaultCommand;
             }
         }
@@ -877,7 +877,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_goToTappingSettingsCommand == null)
-                    this.m_goToTappingSettingsCommand = new DelegateCommand(new Action(this.GoToTappingSettings));
+                    this.m_goToTappingSettingsCommand = new DelegateCommand(this.GoToTappingSettings);
                 return this.m_goToTappingSettingsCommand;
             }
         }
@@ -1534,7 +1534,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateBackToGesturesCommand == null)
-                    this.m_navigateBackToGesturesCommand = new DelegateCommand(new Action(this.BackToGestures));
+                    this.m_navigateBackToGesturesCommand = new DelegateCommand(this.BackToGestures);
                 return this.m_navigateBackToGesturesCommand;
             }
         }
@@ -1543,7 +1543,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateButtonsCommand == null)
-                    this.m_navigateButtonsCommand = new DelegateCommand(new Action(this.NavigateToButtons));
+                    this.m_navigateButtonsCommand = new DelegateCommand(this.NavigateToButtons);
                 return this.m_navigateButtonsCommand;
             }
         }
@@ -1552,7 +1552,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateGesturesCommand == null)
-                    this.m_navigateGesturesCommand = new DelegateCommand(new Action(this.NavigateToGestures));
+                    this.m_navigateGesturesCommand = new DelegateCommand(this.NavigateToGestures);
                 return this.m_navigateGesturesCommand;
             }
         }
@@ -1561,7 +1561,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateMultiFingerGesturesCommand == null)
-                    this.m_navigateMultiFingerGesturesCommand = new DelegateCommand(new Action(this.NavigateToMultiFingerGestures));
+                    this.m_navigateMultiFingerGesturesCommand = new DelegateCommand(this.NavigateToMultiFingerGestures);
                 return this.m_navigateMultiFingerGesturesCommand;
             }
         }
@@ -1570,7 +1570,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateScrollAndZoomCommand == null)
-                    this.m_navigateScrollAndZoomCommand = new DelegateCommand(new Action(this.NavigateToScrollAndZoom));
+                    this.m_navigateScrollAndZoomCommand = new DelegateCommand(this.NavigateToScrollAndZoom);
                 return this.m_navigateScrollAndZoomCommand;
             }
         }
@@ -1579,7 +1579,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateSensitivityCommand == null)
-                    this.m_navigateSensitivityCommand = new DelegateCommand(new Action(this.NavigateToSensitivity));
+                    this.m_navigateSensitivityCommand = new DelegateCommand(this.NavigateToSensitivity);
                 return this.m_navigateSensitivityCommand;
             }
         }
@@ -1681,7 +1681,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_saveCommand == null)
-                    this.m_saveCommand = new DelegateCommand(new Action(this.Save));
+                    this.m_saveCommand = new DelegateCommand(this.Save);
                 return this.m_saveCommand;
             }
         }
@@ -1962,7 +1962,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bMultiFingerToGestureInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = true,View = m_gesturesView }
                 });
@@ -1976,7 +1976,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bTappingToSensitivityInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = true,View = m_touchpadSensitivitySettingsView }
                 });
@@ -1990,7 +1990,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bSensitivityToTappingInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = false,View = m_touchpadSensitivityTappingView }
                 });
@@ -2005,7 +2005,7 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
                         Data = new TransitionEventArgs() { LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ButtonsView), View = m_buttonsView }
                     });
@@ -2024,7 +2024,7 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
                         Data = new TransitionEventArgs() { LeftToRight = false, View = m_gesturesView }
                     });
@@ -2040,7 +2040,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bGestureToMultiFingerInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = false,View = m_multiFingerTouchGesturesView }
                 });
@@ -2055,7 +2055,7 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
                         Data = new TransitionEventArgs() { LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView, View = m_scrollAndZoomView }
                     });
@@ -2074,7 +2074,7 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
                         Data = new TransitionEventArgs() { LeftToRight = true, View = m_touchpadSensitivitySettingsView }
                     });
