@@ -719,26 +719,20 @@ namespace Welberex.ElroLio.ViewModels
 
         private void CreateViews()
         {
-            var touchpadSensitivitySettingsView =
+            m_touchpadSensitivitySettingsView =
                 new ClickpadSensitivitySettingsView { DataContext = this };
-            m_touchpadSensitivitySettingsView = touchpadSensitivitySettingsView;
 
-            var touchpadSensitivityTappingView =
+            m_touchpadSensitivityTappingView =
                 new ClickpadSensitivityTappingView { DataContext = this };
-            m_touchpadSensitivityTappingView = touchpadSensitivityTappingView;
 
-            var buttonsView = new ButtonsView { DataContext = this };
-            m_buttonsView = buttonsView;
+            m_buttonsView = new ButtonsView { DataContext = this };
 
-            var scrollAndZoomView = new ScrollAndZoomView { DataContext = this };
-            m_scrollAndZoomView = scrollAndZoomView;
+            m_scrollAndZoomView = new ScrollAndZoomView { DataContext = this };
 
-            var gesturesView = new GesturesView { DataContext = this };
-            m_gesturesView = gesturesView;
+            m_gesturesView = new GesturesView { DataContext = this };
 
-            var multiFingerTouchGesturesView =
+            m_multiFingerTouchGesturesView =
                 new MultiFingerTouchGesturesView { DataContext = this };
-            m_multiFingerTouchGesturesView = multiFingerTouchGesturesView;
 
             IsDefaultEnabled = true;
 

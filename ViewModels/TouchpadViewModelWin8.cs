@@ -1596,8 +1596,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, m_touchpadSensitivity.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, m_touchpadSensitivity.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
                 }
             }
             set
@@ -1608,8 +1607,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, value, m_touchpadSensitivity_def.dTouchGuard);
-                    m_touchpadSensitivity.dTouchGuard = sliderValue;
+                    m_touchpadSensitivity.dTouchGuard = ConvertFromSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, value, m_touchpadSensitivity_def.dTouchGuard);
                 }
                 this.RaisePropertyChanged<double>("PalmBlocker");
             }
@@ -1627,8 +1625,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, m_touchpadGestureSettings.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, m_touchpadGestureSettings.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
                 }
             }
             set
@@ -1639,8 +1636,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_gesturesView.PanScrollSpeedSlider, value, m_touchpadGestureSettings_def.dPanScrollSpeed);
-                    m_touchpadGestureSettings.dPanScrollSpeed = sliderValue;
+                    m_touchpadGestureSettings.dPanScrollSpeed = ConvertFromSlider(m_gesturesView.PanScrollSpeedSlider, value, m_touchpadGestureSettings_def.dPanScrollSpeed);
                 }
                 this.RaisePropertyChanged<double>("PanScrollSpeed");
             }
@@ -1658,8 +1654,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, m_touchpadSensitivity.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, m_touchpadSensitivity.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
                 }
             }
             set
@@ -1670,8 +1665,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, value, m_touchpadSensitivity_def.dPointerSpeed);
-                    m_touchpadSensitivity.dPointerSpeed = sliderValue;
+                    m_touchpadSensitivity.dPointerSpeed = ConvertFromSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, value, m_touchpadSensitivity_def.dPointerSpeed);
                 }
                 this.RaisePropertyChanged<double>("PointerSpeed");
             }
@@ -1698,8 +1692,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_scrollAndZoomView.ScrollSpeedSlider, m_touchpadScrollAndZoom.dScrollSpeed, m_touchpadScrollAndZoom_def.dScrollSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_scrollAndZoomView.ScrollSpeedSlider, m_touchpadScrollAndZoom.dScrollSpeed, m_touchpadScrollAndZoom_def.dScrollSpeed);
                 }
             }
             set
@@ -1710,8 +1703,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_scrollAndZoomView.ScrollSpeedSlider, value, m_touchpadScrollAndZoom_def.dScrollSpeed);
-                    m_touchpadScrollAndZoom.dScrollSpeed = sliderValue;
+                    m_touchpadScrollAndZoom.dScrollSpeed = ConvertFromSlider(m_scrollAndZoomView.ScrollSpeedSlider, value, m_touchpadScrollAndZoom_def.dScrollSpeed);
                 }
                 this.RaisePropertyChanged<double>("ScrollSpeed");
             }
@@ -1808,8 +1800,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, m_touchpadSensitivity.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, m_touchpadSensitivity.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
                 }
             }
             set
@@ -1820,8 +1811,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, value, m_touchpadSensitivity_def.dTappingSpeed);
-                    m_touchpadSensitivity.dTappingSpeed = sliderValue;
+                    m_touchpadSensitivity.dTappingSpeed = ConvertFromSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, value, m_touchpadSensitivity_def.dTappingSpeed);
                 }
                 this.RaisePropertyChanged<double>("TappingSpeed");
             }
@@ -1839,8 +1829,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, m_touchpadSensitivity.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, m_touchpadSensitivity.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
                 }
             }
             set
@@ -1851,8 +1840,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, value, m_touchpadSensitivity_def.dTouchPressure);
-                    m_touchpadSensitivity.dTouchPressure = sliderValue;
+                    m_touchpadSensitivity.dTouchPressure = ConvertFromSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, value, m_touchpadSensitivity_def.dTouchPressure);
                 }
                 this.RaisePropertyChanged<double>("TouchPressure");
             }
@@ -2333,8 +2321,7 @@ namespace Welberex.ElroLio.ViewModels
             IsPivotRotationOn = touchpadGesture.bRotateEnabled;
             if (null != m_gesturesView)
             {
-                double sliderValue = ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, touchpadGesture.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
-                PanScrollSpeed = sliderValue;
+                PanScrollSpeed = ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, touchpadGesture.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
             }
             Is2FScrollReverseOn = !touchpadGesture.b2FScrollReversed;
             m_touchpadGestureSettings.i2FHorizontalScrollingFlags = touchpadGesture.i2FHorizontalScrollingFlags;
@@ -2388,8 +2375,7 @@ namespace Welberex.ElroLio.ViewModels
             IsButtonsOn = setting.bButtonsEnabled;
             if (null != m_buttonsView)
             {
-                double sliderValue = ConvertToSlider(m_buttonsView.DblClickSpeedSlider, setting.dDoubleClickSpeed, m_touchpadButton_def.dDoubleClickSpeed);
-                DoubleClickSpeed = sliderValue;
+                DoubleClickSpeed = ConvertToSlider(m_buttonsView.DblClickSpeedSlider, setting.dDoubleClickSpeed, m_touchpadButton_def.dDoubleClickSpeed);
             }
             IsThreeButtonTouchpad = setting.bThreeButtonTouchpad;
             IsTwoFingerClickOn = setting.bTwoFingerClickShortcut;
@@ -2461,26 +2447,22 @@ namespace Welberex.ElroLio.ViewModels
             IsTouchpadOn = setting.bTouchpadEnable;
             if (null != m_touchpadSensitivityTappingView)
             {        
-                double sliderValue = ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, setting.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
-                TappingSpeed = sliderValue;
+                TappingSpeed = ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, setting.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
             }
             IsTapToClickOn = setting.bTapToClick;
             if (null != m_touchpadSensitivitySettingsView)
             {        
-                double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, setting.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
-                PalmBlocker = sliderValue;
+                PalmBlocker = ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, setting.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
             }
             IsPalmBlockerOn = setting.bTouchGuardTurnOn;
 
             if(!m_bIsPointerSpeedSaved&&(null != m_touchpadSensitivitySettingsView))
             {            
-                double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, setting.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
-                PointerSpeed = sliderValue;
+                PointerSpeed = ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, setting.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
             }
             if (!m_bIsTouchPressureSaved && (null != m_touchpadSensitivitySettingsView))
             {            
-                double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, setting.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
-                TouchPressure = sliderValue;
+                TouchPressure = ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, setting.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
             }
             IsTapDragLockOn = setting.bDragLock;
             IsZigzagGestureOn = setting.bZigzagGesture;
