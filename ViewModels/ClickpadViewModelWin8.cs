@@ -1547,27 +1547,27 @@ namespace Welberex.ElroLio.ViewModels
         {
             add
             {
-                EventHandler<EventArgs<TransitionEventArgs>> @event;
-                EventHandler<EventArgs<TransitionEventArgs>> comparedValue = m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = m_eventTransitionSubScreen;
                 do
                 {
-                    @event = comparedValue;
-                    EventHandler<EventArgs<TransitionEventArgs>> newValue = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(@event, value);
-                    comparedValue = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newValue, @event);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(previousHandler, value);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while ((comparedValue != @event));
+                while ((currentHandler != previousHandler));
             }
             remove
             {
-                EventHandler<EventArgs<TransitionEventArgs>> @event;
-                EventHandler<EventArgs<TransitionEventArgs>> comparedValue = m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = m_eventTransitionSubScreen;
                 do
                 {
-                    @event = comparedValue;
-                    EventHandler<EventArgs<TransitionEventArgs>> newValue = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(@event, value);
-                    comparedValue = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newValue, @event);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(previousHandler, value);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while ((comparedValue != @event));
+                while ((currentHandler != previousHandler));
             }
         }
 

@@ -1920,27 +1920,27 @@ namespace Welberex.ElroLio.ViewModels
         {
             add
             {
-                EventHandler<EventArgs<TransitionEventArgs>> eventHandler;
-                EventHandler<EventArgs<TransitionEventArgs>> comparand = this.m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = this.m_eventTransitionSubScreen;
                 do
                 {
-                    eventHandler = comparand;
-                    EventHandler<EventArgs<TransitionEventArgs>> value2 = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(eventHandler, value);
-                    comparand = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, value2, eventHandler);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(previousHandler, value);
+                    currentHandler = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while (comparand != eventHandler);
+                while (currentHandler != previousHandler);
             }
             remove
             {
-                EventHandler<EventArgs<TransitionEventArgs>> eventHandler;
-                EventHandler<EventArgs<TransitionEventArgs>> comparand = this.m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = this.m_eventTransitionSubScreen;
                 do
                 {
-                    eventHandler = comparand;
-                    EventHandler<EventArgs<TransitionEventArgs>> value2 = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(eventHandler, value);
-                    comparand = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, value2, eventHandler);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(previousHandler, value);
+                    currentHandler = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while (comparand != eventHandler);
+                while (currentHandler != previousHandler);
             }
         }
 
