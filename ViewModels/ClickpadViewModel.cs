@@ -719,31 +719,25 @@ namespace Welberex.ElroLio.ViewModels
 
         private void CreateViews()
         {
-            var touchpadSensitivitySettingsView =
+            m_touchpadSensitivitySettingsView =
                 new ClickpadSensitivitySettingsView { DataContext = this };
-            m_touchpadSensitivitySettingsView = touchpadSensitivitySettingsView;
 
-            var touchpadSensitivityTappingView =
+            m_touchpadSensitivityTappingView =
                 new ClickpadSensitivityTappingView { DataContext = this };
-            m_touchpadSensitivityTappingView = touchpadSensitivityTappingView;
 
-            var buttonsView = new ButtonsView { DataContext = this };
-            m_buttonsView = buttonsView;
+            m_buttonsView = new ButtonsView { DataContext = this };
 
-            var scrollAndZoomView = new ScrollAndZoomView { DataContext = this };
-            m_scrollAndZoomView = scrollAndZoomView;
+            m_scrollAndZoomView = new ScrollAndZoomView { DataContext = this };
 
-            var gesturesView = new GesturesView { DataContext = this };
-            m_gesturesView = gesturesView;
+            m_gesturesView = new GesturesView { DataContext = this };
 
-            var multiFingerTouchGesturesView =
+            m_multiFingerTouchGesturesView =
                 new MultiFingerTouchGesturesView { DataContext = this };
-            m_multiFingerTouchGesturesView = multiFingerTouchGesturesView;
 
             IsDefaultEnabled = true;
 
             CurrentView = m_touchpadSensitivitySettingsView;
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
 
             m_openFileDialog = new OpenFileDialog
@@ -1882,7 +1876,7 @@ namespace Welberex.ElroLio.ViewModels
                 do
                 {
                     previousHandler = currentHandler;
-                    EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>> newHandler = (EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>>)System.Delegate.Combine(previousHandler, (Delegate)value);
+                    EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>> newHandler = (EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>>)System.Delegate.Combine(previousHandler, value);
                     currentHandler = System.Threading.Interlocked.CompareExchange(
                         ref this.m_eventTransitionSubScreen, 
                         newHandler, 
@@ -1899,7 +1893,7 @@ namespace Welberex.ElroLio.ViewModels
                     previousHandler = currentHandler;
                     EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>> newHandler = 
                         (EventHandler<Library.Domain.EventArgs<Models.TransitionEventArgs>>)System.Delegate.Remove(
-                        previousHandler, (Delegate)value);
+                        previousHandler, value);
 
                     currentHandler = System.Threading.Interlocked.CompareExchange(
                         ref this.m_eventTransitionSubScreen, 

@@ -346,7 +346,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadButton.sLeftButtonExePath = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sLeftButtonExePath);
@@ -375,7 +375,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionLeftSelections.RemoveAt(ClickActionLeftSelections.Count - 1);
                             }
                             m_bLButtonItemsUpdated = true;
-                            m_touchpadButton.iLeftButtonAssignment = 1;
+                            m_touchpadButton.iLeftButtonAssignment = (int)ClickActionType.Click;
                             m_bLeftButtonChangedRefCount = true;
                         }
                     }
@@ -417,7 +417,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadButton.sMiddleButtonExePath = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sMiddleButtonExePath);
@@ -447,7 +447,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionMiddleSelections.RemoveAt(ClickActionMiddleSelections.Count - 1);
                             }
                             m_bMButtonItemsUpdated = true;
-                            m_touchpadButton.iMiddleButtonAssignment = 4;
+                            m_touchpadButton.iMiddleButtonAssignment = (int)ClickActionType.MiddleButtonClick;
                             m_bMiddleButtonChangedRefCount = true;
                         }
                     }
@@ -490,7 +490,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadGestureSettings.sMultiFingerPressExePathString = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadGestureSettings.sMultiFingerPressExePathString);
@@ -520,7 +520,7 @@ namespace Welberex.ElroLio.ViewModels
                                 LaunchActionSelections.RemoveAt(LaunchActionSelections.Count - 1);
                             }
                             m_bQuickLaunchItemsUpdated = true;
-                            m_touchpadGestureSettings.iMultiFingerPressAssignment = 56;
+                            m_touchpadGestureSettings.iMultiFingerPressAssignment = (int)LaunchActionType.MinimizeAll;
                             m_bMultiFingerGestureQuickLaunchChangedRefCount = true;
                         }
                     }
@@ -563,7 +563,7 @@ namespace Welberex.ElroLio.ViewModels
                         }
                         m_openFileDialog.FileName = lastSelectedFile;
                         m_openFileDialog.InitialDirectory = lastSelectedDir;
-                        if ((bool)m_openFileDialog.ShowDialog().GetValueOrDefault())
+                        if (m_openFileDialog.ShowDialog().GetValueOrDefault())
                         {
                             m_touchpadButton.sRightButtonExePath = m_openFileDialog.FileName;
                             string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sRightButtonExePath);
@@ -593,7 +593,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionRightSelections.RemoveAt(ClickActionRightSelections.Count - 1);
                             }
                             m_bRButtonItemsUpdated = true;
-                            m_touchpadButton.iRightButtonAssignment = 2;
+                            m_touchpadButton.iRightButtonAssignment = (int)ClickActionType.ShortcutMenu;
                             m_bRightButtonChangedRefCount = true;
                         }
                     }
@@ -696,7 +696,7 @@ namespace Welberex.ElroLio.ViewModels
             IsDefaultEnabled = true;
             CurrentView = m_touchpadSensitivitySettingsView;
 
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
 
             m_openFileDialog = new OpenFileDialog
@@ -2011,14 +2011,14 @@ namespace Welberex.ElroLio.ViewModels
                     EventArgs<TransitionEventArgs> args = new EventArgs<TransitionEventArgs>();
                     TransitionEventArgs transitionEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = (m_currentTabIndex > 1),
+                        LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ButtonsView),
                         View = m_buttonsView
                     };
                     args.Data = transitionEventArgs;
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.ButtonsView;
                 }
-                m_currentTabIndex = 1;
+                m_currentTabIndex = (int)WindowTabEnum.ButtonsView;
             }
         }
         private void NavigateToGestures()
@@ -2039,7 +2039,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.GesturesView;
                 }
-                m_currentTabIndex = 3;
+                m_currentTabIndex = (int)WindowTabEnum.GesturesView;
             }
         }
         private void NavigateToMultiFingerGestures()
@@ -2068,14 +2068,14 @@ namespace Welberex.ElroLio.ViewModels
                     EventArgs<TransitionEventArgs> args = new EventArgs<TransitionEventArgs>();
                     TransitionEventArgs transitionEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = (m_currentTabIndex > 2),
+                        LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView),
                         View = m_scrollAndZoomView
                     };
                     args.Data = transitionEventArgs;
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.ScrollZoomView;
                 }
-                m_currentTabIndex = 2;
+                m_currentTabIndex = (int)WindowTabEnum.ScrollZoomView;
             }
         }
         private void NavigateToSensitivity()
@@ -2096,7 +2096,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_eventTransitionSubScreen(this, args);
                     m_wCurrentPageView = WindowTabEnum.SensitivityView;
                 }
-                m_currentTabIndex = 0;
+                m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             }
         }
 
@@ -2372,9 +2372,9 @@ namespace Welberex.ElroLio.ViewModels
             SelectedMultiFingerGestureQuickLaunchItem =
                 m_launchActionSelections.LastOrDefault(item =>
                                                        ((int)item.ActionType ==
-                                                        (int)touchpadGesture.iMultiFingerPressAssignment));
+                                                        touchpadGesture.iMultiFingerPressAssignment));
 
-            if (touchpadGesture.iMultiFingerPressAssignment == 5)
+            if (touchpadGesture.iMultiFingerPressAssignment == (int)LaunchActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadGestureSettings.sMultiFingerPressExePathString);
                 if ((sItemName != null) && (!sItemName.Equals("")))
@@ -2416,7 +2416,7 @@ namespace Welberex.ElroLio.ViewModels
             IsDisableNavigationInButtonZoneOn = setting.bDisableNavigationInButtonZoneOn;
 
             SelectedLeftButtonItem = ClickActionLeftSelections.LastOrDefault(item => ((int)item.ActionType == m_touchpadButton.iLeftButtonAssignment));
-            if (setting.iLeftButtonAssignment == 5)
+            if (setting.iLeftButtonAssignment == (int)ClickActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sLeftButtonExePath);
                 if ((sItemName != null) && (!sItemName.Equals("")))
@@ -2437,7 +2437,7 @@ namespace Welberex.ElroLio.ViewModels
             }
             
             SelectedMiddleButtonItem = ClickActionMiddleSelections.LastOrDefault(item => ((int)item.ActionType == m_touchpadButton.iMiddleButtonAssignment));
-            if (setting.iMiddleButtonAssignment == 5)
+            if (setting.iMiddleButtonAssignment == (int)ClickActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sMiddleButtonExePath);
                 if ((sItemName != null) && (!sItemName.Equals("")))
@@ -2458,7 +2458,7 @@ namespace Welberex.ElroLio.ViewModels
             }
             
             SelectedRightButtonItem = ClickActionRightSelections.LastOrDefault(item => ((int)item.ActionType == m_touchpadButton.iRightButtonAssignment));
-            if (setting.iRightButtonAssignment == 5)
+            if (setting.iRightButtonAssignment == (int)ClickActionType.Run)
             {
                 string sItemName = System.IO.Path.GetFileNameWithoutExtension(m_touchpadButton.sRightButtonExePath);
                 if ((sItemName != null) && (!sItemName.Equals("")))

@@ -1547,27 +1547,27 @@ namespace Welberex.ElroLio.ViewModels
         {
             add
             {
-                EventHandler<EventArgs<TransitionEventArgs>> @event;
-                EventHandler<EventArgs<TransitionEventArgs>> comparedValue = m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = m_eventTransitionSubScreen;
                 do
                 {
-                    @event = comparedValue;
-                    EventHandler<EventArgs<TransitionEventArgs>> newValue = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(@event, value);
-                    comparedValue = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newValue, @event);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(previousHandler, value);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while ((comparedValue != @event));
+                while ((currentHandler != previousHandler));
             }
             remove
             {
-                EventHandler<EventArgs<TransitionEventArgs>> @event;
-                EventHandler<EventArgs<TransitionEventArgs>> comparedValue = m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = m_eventTransitionSubScreen;
                 do
                 {
-                    @event = comparedValue;
-                    EventHandler<EventArgs<TransitionEventArgs>> newValue = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(@event, value);
-                    comparedValue = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newValue, @event);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(previousHandler, value);
+                    currentHandler = System.Threading.Interlocked.CompareExchange(ref m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while ((comparedValue != @event));
+                while ((currentHandler != previousHandler));
             }
         }
 
@@ -1657,7 +1657,7 @@ namespace Welberex.ElroLio.ViewModels
 
                     TransitionEventArgs transEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = m_currentTabIndex > 1,
+                        LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ButtonsView,
                         View = m_buttonsView
                     };
 
@@ -1666,7 +1666,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.ButtonsView;
                 }
 
-                m_currentTabIndex = 1;
+                m_currentTabIndex = (int)WindowTabEnum.ButtonsView;
             }
         }
 
@@ -1695,7 +1695,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.GesturesView;
                 }
 
-                m_currentTabIndex = 3;
+                m_currentTabIndex = (int)WindowTabEnum.GesturesView;
             }
         }
 
@@ -1736,7 +1736,7 @@ namespace Welberex.ElroLio.ViewModels
 
                     TransitionEventArgs transEventArgs = new TransitionEventArgs
                     {
-                        LeftToRight = m_currentTabIndex > 2,
+                        LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView,
                         View = m_scrollAndZoomView
                     };
 
@@ -1745,7 +1745,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.ScrollZoomView;
                 }
 
-                m_currentTabIndex = 2;
+                m_currentTabIndex = (int)WindowTabEnum.ScrollZoomView;
             }
         }
 
@@ -1774,7 +1774,7 @@ namespace Welberex.ElroLio.ViewModels
                     m_wCurrentPageView = WindowTabEnum.SensitivityView;
                 }
 
-                m_currentTabIndex = 0;
+                m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             }
         }
 
@@ -2381,7 +2381,7 @@ namespace Welberex.ElroLio.ViewModels
 
             IsDefaultEnabled = true;
             CurrentView = m_touchpadSensitivitySettingsView;
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
 
             // define the openfiledialog

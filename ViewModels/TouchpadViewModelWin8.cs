@@ -121,49 +121,49 @@ namespace Welberex.ElroLio.ViewModels
         private void RegisterPropertyChangedHandler()
         {
             PropertyChangedHandler propertyChangedHandler = new PropertyChangedHandler(this);
-            this.RegisterHandle<double>(propertyChangedHandler, "TappingSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "PointerSpeed", new Action<object>(this.OnPointerSpeedValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "TouchPressure", new Action<object>(this.OnTouchPressureValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "PalmBlocker", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPalmBlockerOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapDragLockOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapToClickOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTouchpadOn", new Action<object>(this.OnTouchpadOnChanged));
-            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedLeftButtonItem", new Action<object>(this.OnSelectedLeftButtonItemChanged));
-            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedRightButtonItem", new Action<object>(this.OnSelectedRightButtonItemChanged));
-            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedMiddleButtonItem", new Action<object>(this.OnSelectedMiddleButtonItemChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsButtonsOn", new Action<object>(this.OnTouchpadButtonOnChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "DoubleClickSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsScrollAndZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<ScrollZoneSizeItem>(propertyChangedHandler, "SelectedScrollZoneSizeItem", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingScrollZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsCircularScrollingOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "ScrollSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<double>(propertyChangedHandler, "PanScrollSpeed", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsGesturesOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPanScrollingOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingGesturesOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPinchZoomOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<LaunchActionItem>(propertyChangedHandler, "SelectedMultiFingerGestureQuickLaunchItem", new Action<object>(this.OnSelectedMultiFingerGestureQuickLaunchItemChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsQuickLaunchOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsFlickOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeUpOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeDownOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeLROn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsPivotRotationOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTwoFingerClickOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is2FScrollReverseOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeUpOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeDownOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeLROn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerFlickForWin10", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerTapForWin10", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerTapForWin10", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsTopEdgeSwipeOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsLeftEdgeSwipeOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsRightEdgeSwipeOn", new Action<object>(this.OnValueChanged));
-            this.RegisterHandle<bool>(propertyChangedHandler, "IsZigzagGestureOn", new Action<object>(this.OnValueChanged));
+            this.RegisterHandle<double>(propertyChangedHandler, "TappingSpeed", this.OnValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "PointerSpeed", this.OnPointerSpeedValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "TouchPressure", this.OnTouchPressureValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "PalmBlocker", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPalmBlockerOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapDragLockOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTapToClickOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTouchpadOn", this.OnTouchpadOnChanged);
+            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedLeftButtonItem", this.OnSelectedLeftButtonItemChanged);
+            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedRightButtonItem", this.OnSelectedRightButtonItemChanged);
+            this.RegisterHandle<ClickActionItem>(propertyChangedHandler, "SelectedMiddleButtonItem", this.OnSelectedMiddleButtonItemChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsButtonsOn", this.OnTouchpadButtonOnChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "DoubleClickSpeed", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsScrollAndZoomOn", this.OnValueChanged);
+            this.RegisterHandle<ScrollZoneSizeItem>(propertyChangedHandler, "SelectedScrollZoneSizeItem", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingScrollZoomOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsCircularScrollingOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsZoomOn", this.OnValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "ScrollSpeed", this.OnValueChanged);
+            this.RegisterHandle<double>(propertyChangedHandler, "PanScrollSpeed", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsGesturesOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPanScrollingOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsInertialScrollingGesturesOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPinchZoomOn", this.OnValueChanged);
+            this.RegisterHandle<LaunchActionItem>(propertyChangedHandler, "SelectedMultiFingerGestureQuickLaunchItem", this.OnSelectedMultiFingerGestureQuickLaunchItemChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsQuickLaunchOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsFlickOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeUpOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeDownOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerSwipeLROn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsPivotRotationOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTwoFingerClickOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is2FScrollReverseOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeUpOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeDownOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerSwipeLROn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerFlickForWin10", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is3FingerTapForWin10", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "Is4FingerTapForWin10", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsTopEdgeSwipeOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsLeftEdgeSwipeOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsRightEdgeSwipeOn", this.OnValueChanged);
+            this.RegisterHandle<bool>(propertyChangedHandler, "IsZigzagGestureOn", this.OnValueChanged);
 
             if (null != this.m_buttonsView.LeftButtonItemComboBox)
                 this.m_buttonsView.LeftButtonItemComboBox.SelectionChanged += this.OnSelectedLButtonComboBoxItemChanged;
@@ -352,7 +352,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionLeftSelections.RemoveAt(ClickActionLeftSelections.Count - 1);
                             }
                             m_bLButtonItemsUpdated = true;
-                            m_touchpadButton.iLeftButtonAssignment = 1;
+                            m_touchpadButton.iLeftButtonAssignment = (int)ClickActionType.Click;
                             m_bLeftButtonChangedRefCount = true;
 
                         }
@@ -420,7 +420,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionMiddleSelections.RemoveAt(ClickActionMiddleSelections.Count - 1);
                             }
                             m_bMButtonItemsUpdated = true;
-                            m_touchpadButton.iMiddleButtonAssignment = 4;
+                            m_touchpadButton.iMiddleButtonAssignment = (int)ClickActionType.MiddleButtonClick;
                             m_bMiddleButtonChangedRefCount = true;
                         }
                     }
@@ -487,7 +487,7 @@ namespace Welberex.ElroLio.ViewModels
                                 LaunchActionSelections.RemoveAt(LaunchActionSelections.Count - 1);
                             }
                             m_bQuickLaunchItemsUpdated = true;
-                            m_touchpadGestureSettings.iMultiFingerPressAssignment = 56;
+                            m_touchpadGestureSettings.iMultiFingerPressAssignment = (int)LaunchActionType.MinimizeAll;
                             m_bMultiFingerGestureQuickLaunchChangedRefCount = true;
                         }
                     }
@@ -555,7 +555,7 @@ namespace Welberex.ElroLio.ViewModels
                                 ClickActionRightSelections.RemoveAt(ClickActionRightSelections.Count - 1);
                             }
                             m_bRButtonItemsUpdated = true;
-                            m_touchpadButton.iRightButtonAssignment = 2;
+                            m_touchpadButton.iRightButtonAssignment = (int)ClickActionType.ShortcutMenu;
                             m_bRightButtonChangedRefCount = true;
                         }
                     }
@@ -642,7 +642,7 @@ namespace Welberex.ElroLio.ViewModels
             this.m_multiFingerTouchGesturesView = new MultiFingerTouchGesturesView() { DataContext = this };
             this.IsDefaultEnabled = true;
             this.CurrentView = m_touchpadSensitivitySettingsView;
-            m_currentTabIndex = 0;
+            m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             m_wCurrentPageView = WindowTabEnum.SensitivityView;
             m_openFileDialog = new OpenFileDialog();
             m_openFileDialog.Filter = "(*.exe)|*.exe|(*.lnk)|*.lnk|(*.*)|*.*";
@@ -780,7 +780,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_backToSensitivityCommand == null)
-                    this.m_backToSensitivityCommand = new DelegateCommand(new Action(this.BackToSensitivity));
+                    this.m_backToSensitivityCommand = new DelegateCommand(this.BackToSensitivity);
                 return this.m_backToSensitivityCommand;
             }
         }
@@ -789,7 +789,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_cancelCommand == null)
-                    this.m_cancelCommand = new DelegateCommand(new Action(this.Cancel));
+                    this.m_cancelCommand = new DelegateCommand(this.Cancel);
                 return this.m_cancelCommand;
             }
         }
@@ -831,7 +831,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_defaultCommand == null)
-                    this.m_defaultCommand = new DelegateCommand(new Action(this.Default));
+                    this.m_defaultCommand = new DelegateCommand(this.Default);
                 return this.m_defaultCommand;
             }
         }
@@ -877,7 +877,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_goToTappingSettingsCommand == null)
-                    this.m_goToTappingSettingsCommand = new DelegateCommand(new Action(this.GoToTappingSettings));
+                    this.m_goToTappingSettingsCommand = new DelegateCommand(this.GoToTappingSettings);
                 return this.m_goToTappingSettingsCommand;
             }
         }
@@ -1534,7 +1534,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateBackToGesturesCommand == null)
-                    this.m_navigateBackToGesturesCommand = new DelegateCommand(new Action(this.BackToGestures));
+                    this.m_navigateBackToGesturesCommand = new DelegateCommand(this.BackToGestures);
                 return this.m_navigateBackToGesturesCommand;
             }
         }
@@ -1543,7 +1543,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateButtonsCommand == null)
-                    this.m_navigateButtonsCommand = new DelegateCommand(new Action(this.NavigateToButtons));
+                    this.m_navigateButtonsCommand = new DelegateCommand(this.NavigateToButtons);
                 return this.m_navigateButtonsCommand;
             }
         }
@@ -1552,7 +1552,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateGesturesCommand == null)
-                    this.m_navigateGesturesCommand = new DelegateCommand(new Action(this.NavigateToGestures));
+                    this.m_navigateGesturesCommand = new DelegateCommand(this.NavigateToGestures);
                 return this.m_navigateGesturesCommand;
             }
         }
@@ -1561,7 +1561,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateMultiFingerGesturesCommand == null)
-                    this.m_navigateMultiFingerGesturesCommand = new DelegateCommand(new Action(this.NavigateToMultiFingerGestures));
+                    this.m_navigateMultiFingerGesturesCommand = new DelegateCommand(this.NavigateToMultiFingerGestures);
                 return this.m_navigateMultiFingerGesturesCommand;
             }
         }
@@ -1570,7 +1570,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateScrollAndZoomCommand == null)
-                    this.m_navigateScrollAndZoomCommand = new DelegateCommand(new Action(this.NavigateToScrollAndZoom));
+                    this.m_navigateScrollAndZoomCommand = new DelegateCommand(this.NavigateToScrollAndZoom);
                 return this.m_navigateScrollAndZoomCommand;
             }
         }
@@ -1579,7 +1579,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_navigateSensitivityCommand == null)
-                    this.m_navigateSensitivityCommand = new DelegateCommand(new Action(this.NavigateToSensitivity));
+                    this.m_navigateSensitivityCommand = new DelegateCommand(this.NavigateToSensitivity);
                 return this.m_navigateSensitivityCommand;
             }
         }
@@ -1596,8 +1596,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, m_touchpadSensitivity.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, m_touchpadSensitivity.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
                 }
             }
             set
@@ -1608,8 +1607,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, value, m_touchpadSensitivity_def.dTouchGuard);
-                    m_touchpadSensitivity.dTouchGuard = sliderValue;
+                    m_touchpadSensitivity.dTouchGuard = ConvertFromSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, value, m_touchpadSensitivity_def.dTouchGuard);
                 }
                 this.RaisePropertyChanged<double>("PalmBlocker");
             }
@@ -1627,8 +1625,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, m_touchpadGestureSettings.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, m_touchpadGestureSettings.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
                 }
             }
             set
@@ -1639,8 +1636,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_gesturesView.PanScrollSpeedSlider, value, m_touchpadGestureSettings_def.dPanScrollSpeed);
-                    m_touchpadGestureSettings.dPanScrollSpeed = sliderValue;
+                    m_touchpadGestureSettings.dPanScrollSpeed = ConvertFromSlider(m_gesturesView.PanScrollSpeedSlider, value, m_touchpadGestureSettings_def.dPanScrollSpeed);
                 }
                 this.RaisePropertyChanged<double>("PanScrollSpeed");
             }
@@ -1658,8 +1654,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, m_touchpadSensitivity.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, m_touchpadSensitivity.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
                 }
             }
             set
@@ -1670,8 +1665,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, value, m_touchpadSensitivity_def.dPointerSpeed);
-                    m_touchpadSensitivity.dPointerSpeed = sliderValue;
+                    m_touchpadSensitivity.dPointerSpeed = ConvertFromSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, value, m_touchpadSensitivity_def.dPointerSpeed);
                 }
                 this.RaisePropertyChanged<double>("PointerSpeed");
             }
@@ -1681,7 +1675,7 @@ namespace Welberex.ElroLio.ViewModels
             get
             {
                 if (this.m_saveCommand == null)
-                    this.m_saveCommand = new DelegateCommand(new Action(this.Save));
+                    this.m_saveCommand = new DelegateCommand(this.Save);
                 return this.m_saveCommand;
             }
         }
@@ -1698,8 +1692,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_scrollAndZoomView.ScrollSpeedSlider, m_touchpadScrollAndZoom.dScrollSpeed, m_touchpadScrollAndZoom_def.dScrollSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_scrollAndZoomView.ScrollSpeedSlider, m_touchpadScrollAndZoom.dScrollSpeed, m_touchpadScrollAndZoom_def.dScrollSpeed);
                 }
             }
             set
@@ -1710,8 +1703,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_scrollAndZoomView.ScrollSpeedSlider, value, m_touchpadScrollAndZoom_def.dScrollSpeed);
-                    m_touchpadScrollAndZoom.dScrollSpeed = sliderValue;
+                    m_touchpadScrollAndZoom.dScrollSpeed = ConvertFromSlider(m_scrollAndZoomView.ScrollSpeedSlider, value, m_touchpadScrollAndZoom_def.dScrollSpeed);
                 }
                 this.RaisePropertyChanged<double>("ScrollSpeed");
             }
@@ -1808,8 +1800,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, m_touchpadSensitivity.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, m_touchpadSensitivity.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
                 }
             }
             set
@@ -1820,8 +1811,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, value, m_touchpadSensitivity_def.dTappingSpeed);
-                    m_touchpadSensitivity.dTappingSpeed = sliderValue;
+                    m_touchpadSensitivity.dTappingSpeed = ConvertFromSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, value, m_touchpadSensitivity_def.dTappingSpeed);
                 }
                 this.RaisePropertyChanged<double>("TappingSpeed");
             }
@@ -1839,8 +1829,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, m_touchpadSensitivity.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
-                    return sliderValue;
+                    return ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, m_touchpadSensitivity.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
                 }
             }
             set
@@ -1851,8 +1840,7 @@ namespace Welberex.ElroLio.ViewModels
                 }
                 else
                 {
-                    double sliderValue = ConvertFromSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, value, m_touchpadSensitivity_def.dTouchPressure);
-                    m_touchpadSensitivity.dTouchPressure = sliderValue;
+                    m_touchpadSensitivity.dTouchPressure = ConvertFromSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, value, m_touchpadSensitivity_def.dTouchPressure);
                 }
                 this.RaisePropertyChanged<double>("TouchPressure");
             }
@@ -1932,27 +1920,27 @@ namespace Welberex.ElroLio.ViewModels
         {
             add
             {
-                EventHandler<EventArgs<TransitionEventArgs>> eventHandler;
-                EventHandler<EventArgs<TransitionEventArgs>> comparand = this.m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = this.m_eventTransitionSubScreen;
                 do
                 {
-                    eventHandler = comparand;
-                    EventHandler<EventArgs<TransitionEventArgs>> value2 = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(eventHandler, value);
-                    comparand = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, value2, eventHandler);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Combine(previousHandler, value);
+                    currentHandler = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while (comparand != eventHandler);
+                while (currentHandler != previousHandler);
             }
             remove
             {
-                EventHandler<EventArgs<TransitionEventArgs>> eventHandler;
-                EventHandler<EventArgs<TransitionEventArgs>> comparand = this.m_eventTransitionSubScreen;
+                EventHandler<EventArgs<TransitionEventArgs>> previousHandler;
+                EventHandler<EventArgs<TransitionEventArgs>> currentHandler = this.m_eventTransitionSubScreen;
                 do
                 {
-                    eventHandler = comparand;
-                    EventHandler<EventArgs<TransitionEventArgs>> value2 = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(eventHandler, value);
-                    comparand = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, value2, eventHandler);
+                    previousHandler = currentHandler;
+                    EventHandler<EventArgs<TransitionEventArgs>> newHandler = (EventHandler<EventArgs<TransitionEventArgs>>)Delegate.Remove(previousHandler, value);
+                    currentHandler = Interlocked.CompareExchange<EventHandler<EventArgs<TransitionEventArgs>>>(ref this.m_eventTransitionSubScreen, newHandler, previousHandler);
                 }
-                while (comparand != eventHandler);
+                while (currentHandler != previousHandler);
             }
         }
 
@@ -1962,7 +1950,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bMultiFingerToGestureInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = true,View = m_gesturesView }
                 });
@@ -1976,7 +1964,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bTappingToSensitivityInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = true,View = m_touchpadSensitivitySettingsView }
                 });
@@ -1990,7 +1978,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bSensitivityToTappingInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = false,View = m_touchpadSensitivityTappingView }
                 });
@@ -2005,14 +1993,14 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
-                        Data = new TransitionEventArgs() { LeftToRight = (m_currentTabIndex > 1), View = m_buttonsView }
+                        Data = new TransitionEventArgs() { LeftToRight = (m_currentTabIndex > (int)WindowTabEnum.ButtonsView), View = m_buttonsView }
                     });
                     m_wCurrentPageView = WindowTabEnum.ButtonsView;
                 }
 
-                m_currentTabIndex = 1;
+                m_currentTabIndex = (int)WindowTabEnum.ButtonsView;
             }
         }
         private void NavigateToGestures()
@@ -2024,14 +2012,14 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
                         Data = new TransitionEventArgs() { LeftToRight = false, View = m_gesturesView }
                     });
                     m_wCurrentPageView = WindowTabEnum.GesturesView;
                 }
 
-                m_currentTabIndex = 3;
+                m_currentTabIndex = (int)WindowTabEnum.GesturesView;
             }
         }
         private void NavigateToMultiFingerGestures()
@@ -2040,7 +2028,7 @@ namespace Welberex.ElroLio.ViewModels
 
             if (null != m_eventTransitionSubScreen && !m_bGestureToMultiFingerInTransit)
             {
-                m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                 {
                     Data = new TransitionEventArgs() { LeftToRight = false,View = m_multiFingerTouchGesturesView }
                 });
@@ -2055,14 +2043,14 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
-                        Data = new TransitionEventArgs() { LeftToRight = m_currentTabIndex > 2, View = m_scrollAndZoomView }
+                        Data = new TransitionEventArgs() { LeftToRight = m_currentTabIndex > (int)WindowTabEnum.ScrollZoomView, View = m_scrollAndZoomView }
                     });
 
                     m_wCurrentPageView = WindowTabEnum.ScrollZoomView;
                 }
-                m_currentTabIndex = 2;
+                m_currentTabIndex = (int)WindowTabEnum.ScrollZoomView;
             }
         }
         private void NavigateToSensitivity()
@@ -2074,13 +2062,13 @@ namespace Welberex.ElroLio.ViewModels
                 this.Cancel();
                 if (null != m_eventTransitionSubScreen)
                 {
-                    m_eventTransitionSubScreen((object)this, new EventArgs<TransitionEventArgs>()
+                    m_eventTransitionSubScreen(this, new EventArgs<TransitionEventArgs>()
                     {
                         Data = new TransitionEventArgs() { LeftToRight = true, View = m_touchpadSensitivitySettingsView }
                     });
                     m_wCurrentPageView = WindowTabEnum.SensitivityView;
                 }
-                m_currentTabIndex = 0;
+                m_currentTabIndex = (int)WindowTabEnum.SensitivityView;
             }
         }
         private void Save()
@@ -2333,8 +2321,7 @@ namespace Welberex.ElroLio.ViewModels
             IsPivotRotationOn = touchpadGesture.bRotateEnabled;
             if (null != m_gesturesView)
             {
-                double sliderValue = ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, touchpadGesture.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
-                PanScrollSpeed = sliderValue;
+                PanScrollSpeed = ConvertToSlider(m_gesturesView.PanScrollSpeedSlider, touchpadGesture.dPanScrollSpeed, m_touchpadGestureSettings_def.dPanScrollSpeed);
             }
             Is2FScrollReverseOn = !touchpadGesture.b2FScrollReversed;
             m_touchpadGestureSettings.i2FHorizontalScrollingFlags = touchpadGesture.i2FHorizontalScrollingFlags;
@@ -2388,8 +2375,7 @@ namespace Welberex.ElroLio.ViewModels
             IsButtonsOn = setting.bButtonsEnabled;
             if (null != m_buttonsView)
             {
-                double sliderValue = ConvertToSlider(m_buttonsView.DblClickSpeedSlider, setting.dDoubleClickSpeed, m_touchpadButton_def.dDoubleClickSpeed);
-                DoubleClickSpeed = sliderValue;
+                DoubleClickSpeed = ConvertToSlider(m_buttonsView.DblClickSpeedSlider, setting.dDoubleClickSpeed, m_touchpadButton_def.dDoubleClickSpeed);
             }
             IsThreeButtonTouchpad = setting.bThreeButtonTouchpad;
             IsTwoFingerClickOn = setting.bTwoFingerClickShortcut;
@@ -2461,26 +2447,22 @@ namespace Welberex.ElroLio.ViewModels
             IsTouchpadOn = setting.bTouchpadEnable;
             if (null != m_touchpadSensitivityTappingView)
             {        
-                double sliderValue = ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, setting.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
-                TappingSpeed = sliderValue;
+                TappingSpeed = ConvertToSlider(m_touchpadSensitivityTappingView.TappingSpeedSlider, setting.dTappingSpeed, m_touchpadSensitivity_def.dTappingSpeed);
             }
             IsTapToClickOn = setting.bTapToClick;
             if (null != m_touchpadSensitivitySettingsView)
             {        
-                double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, setting.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
-                PalmBlocker = sliderValue;
+                PalmBlocker = ConvertToSlider(m_touchpadSensitivitySettingsView.PalmBlockerSlider, setting.dTouchGuard, m_touchpadSensitivity_def.dTouchGuard);
             }
             IsPalmBlockerOn = setting.bTouchGuardTurnOn;
 
             if(!m_bIsPointerSpeedSaved&&(null != m_touchpadSensitivitySettingsView))
             {            
-                double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, setting.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
-                PointerSpeed = sliderValue;
+                PointerSpeed = ConvertToSlider(m_touchpadSensitivitySettingsView.PtSpeedSlider, setting.dPointerSpeed, m_touchpadSensitivity_def.dPointerSpeed);
             }
             if (!m_bIsTouchPressureSaved && (null != m_touchpadSensitivitySettingsView))
             {            
-                double sliderValue = ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, setting.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
-                TouchPressure = sliderValue;
+                TouchPressure = ConvertToSlider(m_touchpadSensitivitySettingsView.TouchPressureSlider, setting.dTouchPressure, m_touchpadSensitivity_def.dTouchPressure);
             }
             IsTapDragLockOn = setting.bDragLock;
             IsZigzagGestureOn = setting.bZigzagGesture;
